@@ -1,0 +1,79 @@
+using System;
+
+
+
+
+namespace GeneXus.Programs {
+	public class pwelteto__tellavio_master : GeneXus.Data.NTier.DataStoreHelperBase, GeneXus.Data.NTier.IDataStoreHelper
+	{
+	   private static GeneXus.Data.NTier.ADO.CursorDef[] def;
+	   public GeneXus.Data.NTier.ICursor[] getCursors()
+	   {
+		  this.cursorDefinitions();
+		  return new GeneXus.Data.NTier.ADO.Cursor[] {};
+	   }
+	   private void cursorDefinitions()
+	   {
+		  if (def == null)
+		  {
+			 def = new  GeneXus.Data.NTier.ADO.CursorDef[] {
+			 };
+		  }
+	   }
+	   public void getResults( int cursor ,
+							  GeneXus.Data.NTier.IFieldGetter rslt,
+							  Object[] buf)
+	   {
+	   }
+	   public  override string getDataStoreName()
+	   {
+		  return "TELLAVIO_MASTER";
+	   }
+	   public pwelteto__tellavio_master( )
+	   {
+	   }
+	   void GeneXus.Data.NTier.IDataStoreHelper.setParameters( int i ,
+															GeneXus.Data.NTier.IFieldSetter j ,
+															Object[] k )
+	   {
+		  base.setParameters( i, j, k);
+	   }
+	   
+	}
+	public class pwelteto__master : GeneXus.Data.NTier.DataStoreHelperBase, GeneXus.Data.NTier.IDataStoreHelper
+	{
+	   private static GeneXus.Data.NTier.ADO.CursorDef[] def;
+	   public GeneXus.Data.NTier.ICursor[] getCursors()
+	   {
+		  this.cursorDefinitions();
+		  return new GeneXus.Data.NTier.ADO.Cursor[] {};
+	   }
+	   private void cursorDefinitions()
+	   {
+		  if (def == null)
+		  {
+			 def = new  GeneXus.Data.NTier.ADO.CursorDef[] {
+			 };
+		  }
+	   }
+	   public void getResults( int cursor ,
+							  GeneXus.Data.NTier.IFieldGetter rslt,
+							  Object[] buf)
+	   {
+	   }
+	   public  override string getDataStoreName()
+	   {
+		  return "MASTER";
+	   }
+	   public pwelteto__master( )
+	   {
+	   }
+	   void GeneXus.Data.NTier.IDataStoreHelper.setParameters( int i ,
+															GeneXus.Data.NTier.IFieldSetter j ,
+															Object[] k )
+	   {
+		  base.setParameters( i, j, k);
+	   }
+	   
+	}
+} // end of namespace;

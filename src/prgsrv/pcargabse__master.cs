@@ -1,0 +1,39 @@
+using GeneXus;
+
+using System;
+using GeneXus.Data;
+using GeneXus.Data.NTier;
+using GeneXus.Data.NTier.ADO;
+namespace GeneXus.Programs {
+public class pcargabse__master : DataStoreHelperBase, IDataStoreHelper
+{
+ public ICursor[] getCursors( )
+ {
+  cursorDefinitions();
+  return new Cursor[0];
+ }
+
+ private static CursorDef[] def;
+
+ private void cursorDefinitions( )
+ {
+  if ( def == null )
+  {
+   def = new CursorDef[0 ];
+  }
+ }
+
+ public void getResults( int cursor ,
+                         IFieldGetter rslt ,
+                         Object[] buf )
+ {
+ }
+
+ public override string getDataStoreName( )
+ {
+  return "MASTER";
+ }
+
+}
+
+}
