@@ -8,3 +8,30 @@ CREATE TABLE [CalFer1] (
   [CalFchDesc] nchar(30),
   PRIMARY KEY ([CalFerId], [CalFerFch])
 );
+
+-- Parameters by table, name and index: numeric, character and date values (pparamlee, pparlnd, ppargnd, pparlf).
+CREATE TABLE [Parametr] (
+  [ParTabla] nchar(10) NOT NULL,
+  [ParParamet] nchar(10) NOT NULL,
+  [ParIndice] smallint NOT NULL,
+  [ParValorCa] nvarchar(100) DEFAULT '',
+  [ParValorNu] decimal(15,4) DEFAULT 0,
+  [ParValorFe] datetime DEFAULT '1753-01-01',
+  [ParBinario] varbinary(1),
+  PRIMARY KEY ([ParTabla], [ParParamet], [ParIndice])
+);
+
+-- The company's configuration, one row (pcfredlicencia, pwelteto).
+CREATE TABLE [Configur] (
+  [CfId] smallint NOT NULL PRIMARY KEY,
+  [CfEmpresa] nchar(50) DEFAULT '',
+  [CfRedLicen] decimal(5,2) DEFAULT 0,
+  [CfBSE1] smallint DEFAULT 0,
+  [CfBSE2] smallint DEFAULT 0,
+  [CfBSE3] smallint DEFAULT 0,
+  [CfBSE4] smallint DEFAULT 0,
+  [CfBSE5] smallint DEFAULT 0,
+  [CfBSE6] smallint DEFAULT 0,
+  [CfBSE7] smallint DEFAULT 0,
+  [CfBSE8] smallint DEFAULT 0
+);
