@@ -85,9 +85,11 @@ namespace GeneXus.Utils
    {
       public static void SaveToEventLog( string appName, Exception e ) { Console.Error.WriteLine(appName + ": " + e.Message); }
 
-      /* Runs the command line and waits for it; returns its exit code. */
+      /* Runs the command line and waits for it; returns its exit code. A .cmd file runs through the Windows shell stand-in. */
       public static int Shell( string commandLine, int wait, int mode )
       {
+         string file = commandLine.Trim().Trim('"');
+         if ( file.EndsWith(".cmd", StringComparison.OrdinalIgnoreCase) ) return WindowsShell.RunCmdFile(file.Replace('\\', Path.DirectorySeparatorChar));
          var p = Process.Start(new ProcessStartInfo("/bin/sh", "-c \"" + commandLine.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"") { UseShellExecute = false });
          p.WaitForExit();
          return p.ExitCode;

@@ -61,6 +61,9 @@ namespace GeneXus.Data.ADO
          s = Regex.Replace(s, @"\s+FOR\s+UPDATE\s+OF\s+\w+", "", I);
          s = Regex.Replace(s, @"convert\s*\(\s*DATETIME\s*,\s*(\u0001\d+\u0001)\s*,\s*\d+\s*\)", "$1", I);
          s = Regex.Replace(s, @"convert\s*\(\s*varbinary\s*\(\s*\d+\s*\)\s*,\s*\u0001\d+\u0001\s*\)", "X''", I);
+         s = Regex.Replace(s, @"convert\s*\(\s*char\s*\(\s*\d+\s*\)\s*,\s*([^,()]+?)\s*,\s*103\s*\)", "strftime('%d/%m/%Y', $1)", I);
+         s = Regex.Replace(s, @"convert\s*\(\s*char\s*\(\s*\d+\s*\)\s*,\s*([^,()]+?)\s*,\s*\d+\s*\)", "CAST($1 AS TEXT)", I);
+         s = Regex.Replace(s, @"\+\s*(?=char\s*\()|(?<=\bchar\s*\(\s*\d+\s*\))\s*\+", "||", I);
          s = Regex.Replace(s, @"\b(DATEADD|DATEDIFF|DATEPART)\s*\(\s*(\w+)\s*,", "$1('$2',", I);
          s = Regex.Replace(s, @"(\btempdb|\u0001\d+\u0001)\.\.", "$1.", I);
          s = Regex.Replace(s, @"(?<![\w""])#(\w+)", "\"#$1\"");
