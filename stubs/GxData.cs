@@ -196,6 +196,8 @@ namespace GeneXus.Data.NTier
 
    public interface IFieldSetter { }
 
+   public interface ICursor { }
+
    public interface IDataStoreHelper
    {
       ICursor[] getCursors( );
@@ -371,8 +373,6 @@ namespace GeneXus.Data.NTier
 namespace GeneXus.Data.NTier.ADO
 {
    using GeneXus.Data;
-
-   public interface ICursor { }
 
    public class CursorDef
    {

@@ -50,6 +50,7 @@ namespace GeneXus.Data.ADO
          {
             string s = part.Trim();
             if ( s.Length == 0 || Regex.IsMatch(s, @"^SET\s+(DATEFORMAT|DATEFIRST)\b", I) ) continue;
+            if ( Regex.IsMatch(s, @"^ALTER\s+TABLE\s+\S+\s+ALTER\s+COLUMN\b", I) ) continue; // SQLite keeps any type in any column
             result.Add(Unmask(Statement(s, masks), masks));
          }
          return result;
@@ -57,7 +58,7 @@ namespace GeneXus.Data.ADO
 
       static string Statement( string s, List<string> masks )
       {
-         s = Regex.Replace(s, @"\s+WITH\s*\(\s*NOLOCK\s*\)", "", I);
+         s = Regex.Replace(s, @"\s+WITH\s*\(\s*(NOLOCK|UPDLOCK)\s*\)", "", I);
          s = Regex.Replace(s, @"\s+FOR\s+UPDATE\s+OF\s+\w+", "", I);
          s = Regex.Replace(s, @"convert\s*\(\s*DATETIME\s*,\s*(\u0001\d+\u0001)\s*,\s*\d+\s*\)", "$1", I);
          s = Regex.Replace(s, @"convert\s*\(\s*varbinary\s*\(\s*\d+\s*\)\s*,\s*\u0001\d+\u0001\s*\)", "X''", I);
@@ -75,7 +76,7 @@ namespace GeneXus.Data.ADO
             string target = into.Groups[2].Value;
             bool temp = Unmask(target, masks).Contains("#");
             s = "CREATE " + (temp ? "TEMP " : "") + "TABLE " + target + " AS SELECT " + into.Groups[1].Value + " FROM " + s.Substring(into.Length);
-            Match order = Regex.Match(s, @"\bORDER\s+BY\s+([^()]*)$", I);
+            Match order = Regex.Match(s, @"\bORDER\s+BY\s+((?:[^()]|\([^()]*\))*)$", I);
             string over = "ROW_NUMBER() OVER (" + (order.Success ? "ORDER BY " + order.Groups[1].Value : "") + ")";
             s = Regex.Replace(s, @"IDENTITY\s*\(\s*bigint\s*,\s*1\s*,\s*1\s*\)", over.Replace("$", "$$"), I);
          }

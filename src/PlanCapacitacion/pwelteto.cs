@@ -108,7 +108,7 @@ namespace GeneXus.Programs {
 		private short AV107InfCalDesde ;
 		private short AV13InfCalHasta ;
 		private short AV168YaEstaFunApoBPS ;
-		private short AV102iCamPlEdicion ;
+		private int AV102iCamPlEdicion ;
 		private short AV40CampoDeMarcas ;
 		private short AV97HayUsuarioLDAP ;
 		private short AV84HayAtAdicional ;
@@ -116,13 +116,13 @@ namespace GeneXus.Programs {
 		private short[] AV161VecCamId ;
 		private short AV104ind ;
 		private short AV98HayVigenciaSS ;
-		private short AV44cantFiltro ;
+		private int AV44cantFiltro ;
 		private short AV28BasId ;
 		private short AV90HayFiltroFecha ;
 		private short AV45cantSubtot ;
-		private short AV101i ;
+		private int AV101i ;
 		private short AV148TDim ;
-		private short AV57cuenta ;
+		private int AV57cuenta ;
 		private short AV151TipoInf ;
 		private short gxcookieaux ;
 		private short A1205FunAId ;

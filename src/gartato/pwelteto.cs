@@ -638,7 +638,7 @@ namespace GeneXus.Programs
 				}
 				if ( AV104ind < 1000 )
 				{
-					AV104ind = (int)(AV104ind+1);
+					AV104ind = (short)(AV104ind+1);
 					AV161VecCamId[AV104ind-1] = A106CamId;
 					AV160VecCamDes[AV104ind-1] = AV33CamDes;
 				}
@@ -738,7 +738,7 @@ namespace GeneXus.Programs
 			{
 				AV139select += ",'' as [*]";
 				AV141selectg += ",'' as [*]";
-				AV104ind = (int)(AV104ind+1);
+				AV104ind = (short)(AV104ind+1);
 				AV161VecCamId[AV104ind-1] = 99;
 				AV160VecCamDes[AV104ind-1] = "*";
 			}

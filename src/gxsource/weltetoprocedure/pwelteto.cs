@@ -367,6 +367,156 @@ namespace GeneXus.Programs
 			}
 		}
 
+		protected void S191( )
+		{
+			/* 'TOTALES' Routine: total rows marked in [*], the final one first, then one per subtotal level */
+			returnInSub = false;
+			AV59DatosSuman = "";
+			AV58DatosMin = "";
+			/* Using cursor P008U33 */
+			pr_default.execute(31, new Object[] {AV137SDTWelteTos.gxTpr_Infid});
+			while ( (pr_default.getStatus(31) != 101) )
+			{
+				A112CamSumar = P008U33_A112CamSumar[0];
+				n112CamSumar = P008U33_n112CamSumar[0];
+				A709InfId = P008U33_A709InfId[0];
+				A717InfCorCamp = P008U33_A717InfCorCamp[0];
+				A106CamId = P008U33_A106CamId[0];
+				A107CamDes = P008U33_A107CamDes[0];
+				n107CamDes = P008U33_n107CamDes[0];
+				if ( A106CamId != 99 )
+				{
+					if ( ( A106CamId >= 600 ) && ( A106CamId <= 619 ) || ( A106CamId >= 701 ) && ( A106CamId <= 799 ) )
+					{
+						new GeneXus.Programs.leeinforme4(context ).execute(  AV137SDTWelteTos.gxTpr_Infid,  A106CamId, out  AV15InfContenido, out  AV108InfCalTitulo, out  AV12InfCalFormula, out  AV9InfCalF1, out  AV10InfCalF2, out  AV11InfCalF3, out  AV107InfCalDesde, out  AV13InfCalHasta, out  AV14InfCalMesDia) ;
+						AV33CamDes = AV108InfCalTitulo;
+					}
+					else
+					{
+						AV33CamDes = StringUtil.Trim( A107CamDes);
+					}
+					AV59DatosSuman = AV59DatosSuman + ",[" + AV33CamDes + "]";
+					if ( StringUtil.StrCmp(A112CamSumar, "S") == 0 )
+					{
+						AV58DatosMin = AV58DatosMin + ",sum([" + AV33CamDes + "])";
+					}
+					else
+					{
+						AV58DatosMin = AV58DatosMin + ",min([" + AV33CamDes + "])";
+					}
+				}
+				pr_default.readNext(31);
+			}
+			pr_default.close(31);
+			AV23aster = StringUtil.StringReplace( StringUtil.Space( AV45cantSubtot), " ", "*");
+			AV144sql = "insert into " + StringUtil.Trim( AV124NombreTabla) + " ([*]" + AV59DatosSuman + ") select '" + AV23aster + "'" + AV58DatosMin + " from " + StringUtil.Trim( AV124NombreTabla) + " where rtrim([*]) = ''";
+			S171 ();
+			if (returnInSub) return;
+			cmdBuffer=" " + AV144sql;
+			RGZ = new GeneXus.Data.ADO.GxCommand(dsDefault.Db, cmdBuffer,dsDefault, 0, true, false, null);
+			RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
+			RGZ.ExecuteStmt();
+			RGZ.Drop();
+			GX_I = 1;
+			while ( GX_I <= 50 )
+			{
+				AV79Groups[GX_I-1] = "";
+				GX_I = (int)(GX_I+1);
+			}
+			AV101i = AV45cantSubtot;
+			/* Using cursor P008U34 */
+			pr_default.execute(32, new Object[] {AV137SDTWelteTos.gxTpr_Infid});
+			while ( (pr_default.getStatus(32) != 101) )
+			{
+				A106CamId = P008U34_A106CamId[0];
+				n106CamId = P008U34_n106CamId[0];
+				A720InfCorClas = P008U34_A720InfCorClas[0];
+				A709InfId = P008U34_A709InfId[0];
+				A107CamDes = P008U34_A107CamDes[0];
+				n107CamDes = P008U34_n107CamDes[0];
+				A721InfSubtot = P008U34_A721InfSubtot[0];
+				n721InfSubtot = P008U34_n721InfSubtot[0];
+				if ( ( A106CamId >= 600 ) && ( A106CamId <= 619 ) || ( A106CamId >= 701 ) && ( A106CamId <= 799 ) )
+				{
+					new GeneXus.Programs.leeinforme4(context ).execute(  AV137SDTWelteTos.gxTpr_Infid,  A106CamId, out  AV15InfContenido, out  AV108InfCalTitulo, out  AV12InfCalFormula, out  AV9InfCalF1, out  AV10InfCalF2, out  AV11InfCalF3, out  AV107InfCalDesde, out  AV13InfCalHasta, out  AV14InfCalMesDia) ;
+					AV33CamDes = AV108InfCalTitulo;
+				}
+				else
+				{
+					AV33CamDes = StringUtil.Trim( A107CamDes);
+				}
+				AV79Groups[A720InfCorClas-1] = "[" + AV33CamDes + "]";
+				if ( StringUtil.StrCmp(A721InfSubtot, "S") == 0 )
+				{
+					AV101i = (int)(AV101i-1);
+					AV23aster = StringUtil.StringReplace( StringUtil.Space( AV101i), " ", "*");
+					AV78GroupAux = "";
+					AV118j = 1;
+					while ( AV118j <= A720InfCorClas )
+					{
+						if ( StringUtil.Len( AV79Groups[AV118j-1]) > 0 )
+						{
+							AV78GroupAux = AV78GroupAux + "," + AV79Groups[AV118j-1];
+						}
+						AV118j = (short)(AV118j+1);
+					}
+					AV59DatosSuman = "";
+					AV140SelectAux = "";
+					/* Using cursor P008U35 */
+					pr_default.execute(33, new Object[] {AV137SDTWelteTos.gxTpr_Infid});
+					while ( (pr_default.getStatus(33) != 101) )
+					{
+						A112CamSumar = P008U35_A112CamSumar[0];
+						n112CamSumar = P008U35_n112CamSumar[0];
+						A709InfId = P008U35_A709InfId[0];
+						A717InfCorCamp = P008U35_A717InfCorCamp[0];
+						A106CamId = P008U35_A106CamId[0];
+						A107CamDes = P008U35_A107CamDes[0];
+						n107CamDes = P008U35_n107CamDes[0];
+						if ( ( A106CamId >= 600 ) && ( A106CamId <= 619 ) || ( A106CamId >= 701 ) && ( A106CamId <= 799 ) )
+						{
+							new GeneXus.Programs.leeinforme4(context ).execute(  AV137SDTWelteTos.gxTpr_Infid,  A106CamId, out  AV15InfContenido, out  AV108InfCalTitulo, out  AV12InfCalFormula, out  AV9InfCalF1, out  AV10InfCalF2, out  AV11InfCalF3, out  AV107InfCalDesde, out  AV13InfCalHasta, out  AV14InfCalMesDia) ;
+							AV33CamDes = AV108InfCalTitulo;
+						}
+						else
+						{
+							AV33CamDes = StringUtil.Trim( A107CamDes);
+						}
+						if ( ( A106CamId != 99 ) && ! StringUtil.Contains( AV78GroupAux + ",", ",[" + AV33CamDes + "],") )
+						{
+							AV59DatosSuman = AV59DatosSuman + ",[" + AV33CamDes + "]";
+							if ( StringUtil.StrCmp(A112CamSumar, "S") == 0 )
+							{
+								AV140SelectAux = AV140SelectAux + ",sum([" + AV33CamDes + "])";
+							}
+							else
+							{
+								AV140SelectAux = AV140SelectAux + ",min([" + AV33CamDes + "])";
+							}
+						}
+						pr_default.readNext(33);
+					}
+					pr_default.close(33);
+					AV144sql = "insert into " + StringUtil.Trim( AV124NombreTabla) + " ([*]" + AV78GroupAux + AV59DatosSuman + ") select '" + AV23aster + "'" + AV78GroupAux + AV140SelectAux + " from " + StringUtil.Trim( AV124NombreTabla) + " where rtrim([*]) = '' group by " + StringUtil.Substring( AV78GroupAux, 2, StringUtil.Len( AV78GroupAux));
+					S171 ();
+					if (returnInSub)
+					{
+						pr_default.close(32);
+						returnInSub = true;
+						return;
+					}
+					cmdBuffer=" " + AV144sql;
+					RGZ = new GeneXus.Data.ADO.GxCommand(dsDefault.Db, cmdBuffer,dsDefault, 0, true, false, null);
+					RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
+					RGZ.ExecuteStmt();
+					RGZ.Drop();
+				}
+				pr_default.readNext(32);
+			}
+			pr_default.close(32);
+			context.CommitDataStores("pwelteto",pr_default);
+		}
+
 		public override void cleanup( )
 		{
 			context.CommitDataStores("pwelteto", pr_default);
