@@ -1,0 +1,97 @@
+using System;
+using System.Threading;
+using GeneXus.Application;
+using GeneXus.Procedure;
+using GeneXus.Utils;
+namespace GeneXus.Programs
+{
+   public class pencryp64 : GXProcedure
+   {
+      public pencryp64( IGxContext context )
+      {
+         this.context = context ;
+         IsMain = false ;
+      }
+
+      public pencryp64( )
+      {
+         context = new GxContext( );
+         Data.NTier.DataStoreUtil.LoadDataStores( context);
+         IsMain = true ;
+         context.SetDefaultTheme("GenteagCarmine");
+      }
+
+      public void execute( string aP0_Texto ,
+                           out string aP1_textoEnc )
+      {
+         this.AV8Texto = aP0_Texto;
+         this.AV9textoEnc = "" ;
+         initialize();
+         executePrivate();
+         aP1_textoEnc=this.AV9textoEnc;
+      }
+
+      public string executeUdp( string aP0_Texto )
+      {
+         execute(aP0_Texto, out aP1_textoEnc);
+         return AV9textoEnc ;
+      }
+
+      public void executeSubmit( string aP0_Texto ,
+                                 out string aP1_textoEnc )
+      {
+         pencryp64 objpencryp64;
+         objpencryp64 = new pencryp64();
+         objpencryp64.AV8Texto = aP0_Texto;
+         objpencryp64.AV9textoEnc = "" ;
+         objpencryp64.context.SetSubmitInitialConfig(context);
+         objpencryp64.initialize();
+         System.Threading.ThreadPool.QueueUserWorkItem(PropagateCulture(new System.Threading.WaitCallback(executePrivateCatch)), objpencryp64);
+         aP1_textoEnc=this.AV9textoEnc;
+      }
+
+      private void executePrivateCatch( object stateInfo )
+      {
+         try
+         {
+            ((pencryp64)stateInfo).executePrivate();
+         }
+         catch ( Exception e )
+         {
+            GXUtil.SaveToEventLog("PlanCapacitacion", e);
+            throw ;
+         }
+      }
+
+      void executePrivate( )
+      {
+         AV9textoEnc = Encrypt64( AV8Texto, "YOUR_ENCRYPTION_KEY") ;
+         cleanup();
+      }
+
+      public override void cleanup( )
+      {
+         CloseOpenCursors();
+         if ( IsMain )
+         {
+            context.CloseConnections();
+         }
+         ExitApp();
+      }
+
+      protected void CloseOpenCursors( )
+      {
+      }
+
+      public override void initialize( )
+      {
+         AV9textoEnc = "";
+         context.Gx_err = 0;
+      }
+
+      private string AV8Texto ;
+      private string AV9textoEnc ;
+      private string aP1_textoEnc ;
+   }
+
+}
