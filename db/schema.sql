@@ -35,3 +35,58 @@ CREATE TABLE [Configur] (
   [CfBSE7] smallint DEFAULT 0,
   [CfBSE8] smallint DEFAULT 0
 );
+
+-- Employee access check (paccesofuncionarios, pcargacargofu, pgetvalatradicional, pcargafunatr).
+-- Data the program needs: the fields a permission's "F" section may filter on are listed in Parametr
+-- under ParTabla = 'Permisos', ParParamet = 'CampoFiltr', one row per ParIndice with the field's code in
+-- ParValorNu (an attribute's FunAId, or 9990-9998 for the employee's and post's own columns); a value
+-- typed into a field not listed there is always accepted.
+CREATE TABLE [Funciona] (
+  [FunId] int NOT NULL PRIMARY KEY,
+  [FunFicto] nchar(1),
+  [FunActEgr] nchar(1),
+  [LocId] smallint,
+  [HorTraId] smallint,
+  [CobId] smallint,
+  [GHId] nchar(10)
+);
+
+-- The employee's posts, one per FunAL; FunFecBaja empty (1753-01-01) while the post lasts.
+CREATE TABLE [CargosFu] (
+  [FunId] int NOT NULL,
+  [FunAL] smallint NOT NULL,
+  [FunFecIngr] datetime,
+  [FunFecBaja] datetime DEFAULT '1753-01-01',
+  [FunMenJor] nchar(1),
+  [FunAdmObr] nchar(1),
+  [TraId] smallint,
+  [FunCarId] smallint,
+  [FunCatId] smallint,
+  PRIMARY KEY ([FunId], [FunAL])
+);
+
+-- Additional employee attributes: type FE/NU/AN/CH, table F (employee) or C (post).
+CREATE TABLE [FunAtrib] (
+  [FunAId] smallint NOT NULL PRIMARY KEY,
+  [FunATipo] nchar(2),
+  [FunATabla] nchar(1),
+  [FunAObliga] nchar(1),
+  [FunALongit] smallint,
+  [FunADecima] smallint,
+  [FunAValida] nvarchar(100),
+  [FunAAyuda] nvarchar(200),
+  [FunAMayusc] nchar(1),
+  [FunADescri] nchar(50),
+  [FunAClasif] nchar(20)
+);
+
+-- Values of the additional attributes: FunAL = 0 for the employee's (F), the post's FunAL for the post's (C).
+CREATE TABLE [FunAtrVa] (
+  [FunId] int NOT NULL,
+  [FunAL] smallint NOT NULL,
+  [FunAId] smallint NOT NULL,
+  [FunAValF] datetime DEFAULT '1753-01-01',
+  [FunAValN] decimal(15,4) DEFAULT 0,
+  [FunAValor] nvarchar(100) DEFAULT '',
+  PRIMARY KEY ([FunId], [FunAL], [FunAId])
+);
