@@ -35,3 +35,16 @@ CREATE TABLE [Configur] (
   [CfBSE7] smallint DEFAULT 0,
   [CfBSE8] smallint DEFAULT 0
 );
+
+-- BSE and BPS columns (pcargabse, pcaltasbse, pparbse, pcargabps, pparlnd).
+-- Parametr rows they read (ParValorNu): ('Configur', 'TASABSE', n) the BSE premium percentage of group n
+-- (FunBSE 1..8; pparbse, beside the groups' numbers Configur.CfBSE1..CfBSE8); ('Configur', 'TASABPS' |
+-- 'TASAFONASA' | 'TASAFRL' | 'TASAMONGRA', FunApoBPS) the employer rates of each kind of BPS contribution.
+-- The employee's post: BSE group (0 = none) and kind of BPS contribution (0 = none), which pwelteto puts in #GenInf01.
+CREATE TABLE [CargosFu] (
+  [FunId] int NOT NULL,
+  [FunAL] smallint NOT NULL,
+  [FunBSE] smallint DEFAULT 0,
+  [FunApoBPS] smallint DEFAULT 0,
+  PRIMARY KEY ([FunId], [FunAL])
+);

@@ -127,6 +127,7 @@ namespace GeneXus.Data.ADO
             string token = sql.Substring(i, Math.Min(j + 1, sql.Length) - i);
             if ( c == '\'' ) token = DateLiteral(token);
             else if ( token.Contains("]]") ) token = Quote(token.Substring(1, token.Length - 2).Replace("]]", "]"));
+            if ( c == '[' ) token = Regex.Replace(token, @"[^\u0000-\u007F]", l => l.Value.ToUpperInvariant()); /* SQL Server ignores the case of names, SQLite only that of ASCII letters */
             masks.Add(token);
             sb.Append('\u0001').Append(masks.Count - 1).Append('\u0001');
             i = j;

@@ -95,7 +95,7 @@ namespace GeneXus.Programs {
 
 		private static bool IsSafeTableName( string name )
 		{
-			return ! string.IsNullOrEmpty( name) && Regex.IsMatch( name, @"^[\w\.\[\]]+$");
+			return ! string.IsNullOrEmpty( name) && Regex.IsMatch( name, @"^[\w\.\[\]#]+$");
 		}
 
 		public override void cleanup( )
