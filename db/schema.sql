@@ -51,7 +51,8 @@ CREATE TABLE [Funciona] (
   [GHId] nchar(10)
 );
 
--- The employee's posts, one per FunAL; FunFecBaja empty (1753-01-01) while the post lasts.
+-- The employee's posts, one per FunAL; FunFecBaja empty (1753-01-01) while the post lasts; BSE group
+-- (0 = none) and kind of BPS contribution (0 = none), which pwelteto puts in #GenInf01.
 CREATE TABLE [CargosFu] (
   [FunId] int NOT NULL,
   [FunAL] smallint NOT NULL,
@@ -62,6 +63,8 @@ CREATE TABLE [CargosFu] (
   [TraId] smallint,
   [FunCarId] smallint,
   [FunCatId] smallint,
+  [FunBSE] smallint DEFAULT 0,
+  [FunApoBPS] smallint DEFAULT 0,
   PRIMARY KEY ([FunId], [FunAL])
 );
 
@@ -90,3 +93,8 @@ CREATE TABLE [FunAtrVa] (
   [FunAValor] nvarchar(100) DEFAULT '',
   PRIMARY KEY ([FunId], [FunAL], [FunAId])
 );
+
+-- BSE and BPS columns (pcargabse, pcaltasbse, pparbse, pcargabps, pparlnd).
+-- Parametr rows they read (ParValorNu): ('Configur', 'TASABSE', n) the BSE premium percentage of group n
+-- (FunBSE 1..8; pparbse, beside the groups' numbers Configur.CfBSE1..CfBSE8); ('Configur', 'TASABPS' |
+-- 'TASAFONASA' | 'TASAFRL' | 'TASAMONGRA', FunApoBPS) the employer rates of each kind of BPS contribution.
