@@ -12,9 +12,9 @@ namespace PlanCapacitacion.Tests
       public AccesoFuncionariosTests( )
       {
          // Employee 1: hours 2, place 3, group G1; an ended post (post 6) and the current one (post 5, workplace 7, category 4).
-         Sql("INSERT INTO Funciona VALUES (1, 'N', 'A', 3, 2, 1, 'G1');" +
-             "INSERT INTO CargosFu VALUES (1, 1, '2000-01-01', '2001-01-01', 'J', 'O', 8, 6, 9);" +
-             "INSERT INTO CargosFu VALUES (1, 2, '2001-01-02', '1753-01-01', 'M', 'A', 7, 5, 4)");
+         Sql("INSERT INTO Funciona (FunId, FunFicto, FunActEgr, LocId, HorTraId, CobId, GHId) VALUES (1, 'N', 'A', 3, 2, 1, 'G1');" +
+             "INSERT INTO CargosFu (FunId, FunAL, FunFecIngr, FunFecBaja, FunMenJor, FunAdmObr, TraId, FunCarId, FunCatId) VALUES (1, 1, '2000-01-01', '2001-01-01', 'J', 'O', 8, 6, 9);" +
+             "INSERT INTO CargosFu (FunId, FunAL, FunFecIngr, FunFecBaja, FunMenJor, FunAdmObr, TraId, FunCarId, FunCatId) VALUES (1, 2, '2001-01-02', '1753-01-01', 'M', 'A', 7, 5, 4)");
       }
 
       static short Acceso( int funId, string permisos, short opcion = 0, short campo = 0, string tipo = "", decimal valN = 0 )
@@ -74,7 +74,7 @@ namespace PlanCapacitacion.Tests
          Assert.Equal(0, Acceso(1, Pos201 + "F 0010=16/03/2021:"));
          Assert.Equal(1, Acceso(1, Pos201 + "F 0011=42"));
          Assert.Equal(0, Acceso(1, Pos201 + "F 0011=99"));
-         Sql("INSERT INTO Funciona (FunId) VALUES (2); INSERT INTO CargosFu VALUES (2, 1, '2000-01-01', '2001-01-01', 'M', 'A', 7, 5, 4)");
+         Sql("INSERT INTO Funciona (FunId) VALUES (2); INSERT INTO CargosFu (FunId, FunAL, FunFecIngr, FunFecBaja, FunMenJor, FunAdmObr, TraId, FunCarId, FunCatId) VALUES (2, 1, '2000-01-01', '2001-01-01', 'M', 'A', 7, 5, 4)");
          Assert.Equal(0, Acceso(2, Pos201 + "F 9997=5"));
       }
 
