@@ -36,6 +36,72 @@ CREATE TABLE [Configur] (
   [CfBSE8] smallint DEFAULT 0
 );
 
+-- Employee access check (paccesofuncionarios, pcargacargofu, pgetvalatradicional, pcargafunatr).
+-- Data the program needs: the fields a permission's "F" section may filter on are listed in Parametr
+-- under ParTabla = 'Permisos', ParParamet = 'CampoFiltr', one row per ParIndice with the field's code in
+-- ParValorNu (an attribute's FunAId, or 9990-9998 for the employee's and post's own columns); a value
+-- typed into a field not listed there is always accepted.
+CREATE TABLE [Funciona] (
+  [FunId] int NOT NULL PRIMARY KEY,
+  [FunFicto] nchar(1),
+  [FunActEgr] nchar(1),
+  [FunNom1] nchar(30),
+  [LocId] smallint,
+  [HorTraId] smallint,
+  [CobId] smallint,
+  [GHId] nchar(10)
+);
+
+-- The employee's posts, one per FunAL; FunFecBaja empty (1753-01-01) while the post lasts; BSE group
+-- (0 = none) and kind of BPS contribution (0 = none), which pwelteto puts in #GenInf01.
+CREATE TABLE [CargosFu] (
+  [FunId] int NOT NULL,
+  [FunAL] smallint NOT NULL,
+  [FunFecIngr] datetime,
+  [FunFecBaja] datetime DEFAULT '1753-01-01',
+  [FunMenJor] nchar(1),
+  [FunAdmObr] nchar(1),
+  [TraId] smallint,
+  [FunCarId] smallint,
+  [FunCatId] smallint,
+  [FunBSE] smallint DEFAULT 0,
+  [FunApoBPS] smallint DEFAULT 0,
+  [FunHrsDiar] decimal(5,2) DEFAULT 0,
+  PRIMARY KEY ([FunId], [FunAL])
+);
+
+-- Additional employee attributes: type FE/NU/AN/CH, table F (employee) or C (post).
+CREATE TABLE [FunAtrib] (
+  [FunAId] smallint NOT NULL PRIMARY KEY,
+  [FunATipo] nchar(2),
+  [FunATabla] nchar(1),
+  [FunAObliga] nchar(1),
+  [FunALongit] smallint,
+  [FunADecima] smallint,
+  [FunAValida] nvarchar(100),
+  [FunAAyuda] nvarchar(200),
+  [FunAMayusc] nchar(1),
+  [FunADescri] nchar(50),
+  [FunAClasif] nchar(20),
+  [FunACod] nchar(1) DEFAULT ''
+);
+
+-- Values of the additional attributes: FunAL = 0 for the employee's (F), the post's FunAL for the post's (C).
+CREATE TABLE [FunAtrVa] (
+  [FunId] int NOT NULL,
+  [FunAL] smallint NOT NULL,
+  [FunAId] smallint NOT NULL,
+  [FunAValF] datetime DEFAULT '1753-01-01',
+  [FunAValN] decimal(15,4) DEFAULT 0,
+  [FunAValor] nvarchar(100) DEFAULT '',
+  PRIMARY KEY ([FunId], [FunAL], [FunAId])
+);
+
+-- BSE and BPS columns (pcargabse, pcaltasbse, pparbse, pcargabps, pparlnd).
+-- Parametr rows they read (ParValorNu): ('Configur', 'TASABSE', n) the BSE premium percentage of group n
+-- (FunBSE 1..8; pparbse, beside the groups' numbers Configur.CfBSE1..CfBSE8); ('Configur', 'TASABPS' |
+-- 'TASAFONASA' | 'TASAFRL' | 'TASAMONGRA', FunApoBPS) the employer rates of each kind of BPS contribution.
+
 -- The WelteTo report (pwelteto): report definitions and the employee tables its reports join.
 -- Report header: detail 'D' or summary 'R'; InfCanEmis counts the emissions (pwelteto's last update).
 CREATE TABLE [Informe] (
@@ -99,27 +165,6 @@ CREATE TABLE [Campos] (
   [CamSumar] nchar(1) DEFAULT '',
   [CamTipo] nchar(1) DEFAULT 'C',
   [CamPLEdici] nchar(30) DEFAULT ''
-);
-
--- Additional employee attributes: one FUNATRVA alias each in the join dimension.
-CREATE TABLE [FunAtrib] (
-  [FunAId] smallint NOT NULL PRIMARY KEY,
-  [FunATabla] nchar(1) DEFAULT 'F',
-  [FunACod] nchar(1) DEFAULT ''
-);
-
-CREATE TABLE [Funciona] (
-  [FunId] int NOT NULL PRIMARY KEY,
-  [FunNom1] nchar(30),
-  [LocId] smallint
-);
-
-CREATE TABLE [CargosFu] (
-  [FunId] int NOT NULL,
-  [FunAL] smallint NOT NULL,
-  [FunCarId] smallint,
-  [FunHrsDiar] decimal(5,2) DEFAULT 0,
-  PRIMARY KEY ([FunId], [FunAL])
 );
 
 CREATE TABLE [Cargos] (
