@@ -35,3 +35,23 @@ CREATE TABLE [Configur] (
   [CfBSE7] smallint DEFAULT 0,
   [CfBSE8] smallint DEFAULT 0
 );
+
+-- Leave days (pcargadiaslicencia, pcalclicencia)
+-- The leave-days scale: from DiLAnios years of seniority on, DiLDias days of leave a year.
+CREATE TABLE [DiasLic] (
+  [DiLId] smallint NOT NULL,
+  [DiLAnios] smallint NOT NULL,
+  [DiLDias] smallint DEFAULT 0,
+  PRIMARY KEY ([DiLId], [DiLAnios])
+);
+
+-- Payroll history: the leave taken and paid are the quantities (HMovCantS) of the concepts whose ConId
+-- Parametr ('LICENCIA', 'ConGozada', 0) and ('LICENCIA', 'ConLiquida', 0) hold in ParValorNu;
+-- TLId '@' (provisional liquidation) is left out, as pwelteto does.
+CREATE TABLE [Historia] (
+  [FunId] int NOT NULL,
+  [HConId] smallint NOT NULL,
+  [HPLFch] datetime NOT NULL,
+  [TLId] nchar(1) DEFAULT '',
+  [HMovCantS] decimal(9,2) DEFAULT 0
+);

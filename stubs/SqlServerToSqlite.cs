@@ -126,7 +126,8 @@ namespace GeneXus.Data.ADO
                j += sql[j] == close ? 2 : 1;
             string token = sql.Substring(i, Math.Min(j + 1, sql.Length) - i);
             if ( c == '\'' ) token = DateLiteral(token);
-            else if ( token.Contains("]]") ) token = Quote(token.Substring(1, token.Length - 2).Replace("]]", "]"));
+            else token = Regex.Replace(token, @"[^\x00-\x7F]", m => m.Value.ToUpperInvariant());   /* SQLite folds only ASCII in names */
+            if ( c == '[' && token.Contains("]]") ) token = Quote(token.Substring(1, token.Length - 2).Replace("]]", "]"));
             masks.Add(token);
             sb.Append('\u0001').Append(masks.Count - 1).Append('\u0001');
             i = j;

@@ -155,7 +155,7 @@ namespace GeneXus.Programs {
 						RGZ.Drop();
 						context.CommitDataStores( "pcargadiaslicencia",pr_default);
 					}
-					else if ( StringUtil.StrCmp(AV23VecCamDes[AV24ind-1], "LICENCIA NO GOZADA AÑO ANTER") == 0 )
+					else if ( StringUtil.StrCmp(AV23VecCamDes[AV24ind-1], "Licencia no gozada año anter") == 0 )
 					{
 						if ( AV16GozAntNog != Convert.ToDecimal( 0 ) )
 						{
