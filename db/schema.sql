@@ -35,3 +35,117 @@ CREATE TABLE [Configur] (
   [CfBSE7] smallint DEFAULT 0,
   [CfBSE8] smallint DEFAULT 0
 );
+
+-- Historic accumulators (pcargaach, pusarach, papoimponibles, pdescach, prencolach).
+-- Accumulators: type 'H' = historic; content C quantity, I amount, E foreign-currency amount,
+-- A / 1-9 / J-Z amount with raises; period C previous/current civil year, L months back, A bonus period.
+CREATE TABLE [AcumHL] (
+  [AcuTipo] nchar(1) NOT NULL,
+  [AcuId] smallint NOT NULL,
+  [AcuDesc] nchar(28),
+  [AcuConteni] nchar(1),
+  [AcuPeriodo] nchar(1),
+  [AcuDesde] smallint,
+  [AcuHasta] smallint,
+  [AcuTLId] nchar(1),
+  [AcuExAdela] nchar(1),
+  [AcuExLiqAc] nchar(1),
+  PRIMARY KEY ([AcuTipo], [AcuId])
+);
+
+-- Payroll concepts; AporId: the contribution the concept is.
+CREATE TABLE [Concept] (
+  [ConId] smallint NOT NULL PRIMARY KEY,
+  [ConClase] nchar(1),
+  [ConMonExt] nchar(1),
+  [ConPorGra] decimal(5,2),
+  [ConAcuHis] nchar(1),
+  [AporId] smallint
+);
+
+-- The accumulators each concept feeds: ConAcuOpe R subtracts, G takes the taxed share; ConAcuMult multiplies.
+CREATE TABLE [Concept1] (
+  [ConId] smallint NOT NULL,
+  [AcuTipo] nchar(1) NOT NULL,
+  [AcuId] smallint NOT NULL,
+  [ConAcuOpe] nchar(1),
+  [ConAcuMult] decimal(9,4),
+  PRIMARY KEY ([ConId], [AcuTipo], [AcuId])
+);
+
+-- Liquidation types.
+CREATE TABLE [TipLiqui] (
+  [TLId] nchar(1) NOT NULL PRIMARY KEY,
+  [TLAdelanto] nchar(1),
+  [TLNoAcCant] smallint DEFAULT 0
+);
+
+-- Payroll history, one row per liquidated concept.
+CREATE TABLE [Historia] (
+  [FunId] int NOT NULL,
+  [HPLFch] datetime NOT NULL,
+  [HCorLiq] int NOT NULL,
+  [HCorLin] smallint NOT NULL,
+  [TLId] nchar(1) NOT NULL,
+  [HConId] smallint NOT NULL,
+  [HMovCantS] decimal(12,3) DEFAULT 0,
+  [HMovImp] decimal(14,2) DEFAULT 0,
+  [HImpME] decimal(14,2) DEFAULT 0,
+  [HMovRefAux] nchar(10) DEFAULT '',
+  [MovCarId] smallint DEFAULT 0,
+  [MovCCId] nchar(10) DEFAULT '',
+  PRIMARY KEY ([FunId], [HPLFch], [HCorLiq], [HCorLin])
+);
+
+-- Liquidations in the history and their type.
+CREATE TABLE [HisLiq] (
+  [HLCorLiq] int NOT NULL PRIMARY KEY,
+  [HLTLId] nchar(1) NOT NULL
+);
+
+-- Concepts taxed by each contribution, with the taxed percentage.
+CREATE TABLE [Aporte1] (
+  [AporId] smallint NOT NULL,
+  [AporConId] smallint NOT NULL,
+  [AporPorGra] decimal(5,2),
+  PRIMARY KEY ([AporId], [AporConId])
+);
+
+-- General raises (percentage from a date).
+CREATE TABLE [Aumento1] (
+  [AumId] smallint NOT NULL,
+  [AumFch] datetime NOT NULL,
+  [AumPor] decimal(7,4),
+  PRIMARY KEY ([AumId], [AumFch])
+);
+
+-- Each employee's own raises, by job (FunAL).
+CREATE TABLE [AumentF] (
+  [FunId] int NOT NULL,
+  [FunAL] smallint NOT NULL,
+  [AufFch] datetime NOT NULL,
+  [AufPor] decimal(7,4),
+  PRIMARY KEY ([FunId], [FunAL], [AufFch])
+);
+
+-- Work table of the liquidation in progress, one row per calculated line.
+CREATE TABLE [WLiquida] (
+  [WId] smallint NOT NULL PRIMARY KEY,
+  [WPrioridad] smallint DEFAULT 0,
+  [WConId] smallint NOT NULL,
+  [WConTipo] smallint DEFAULT 0,
+  [WConFracc] decimal(5,2) DEFAULT 0,
+  [WCant] decimal(12,3) DEFAULT 0,
+  [WImp] decimal(14,2) DEFAULT 0,
+  [WImpME] decimal(14,2) DEFAULT 0,
+  [WConMonExt] nchar(1) DEFAULT 'N',
+  [WConPorGra] decimal(5,2) DEFAULT 0,
+  [WConAcuHis] nchar(1) DEFAULT '',
+  [WAporId] smallint DEFAULT 0,
+  [WMovTipo] nchar(1) DEFAULT '',
+  [WFunRefAux] nchar(10) DEFAULT '',
+  [WMovRefAux] nchar(10) DEFAULT '',
+  [WMovCarId] smallint DEFAULT 0,
+  [WMovCCId] nchar(10) DEFAULT '',
+  [WTLId] nchar(1) DEFAULT ''
+);

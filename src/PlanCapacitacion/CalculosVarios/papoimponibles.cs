@@ -212,48 +212,8 @@ namespace GeneXus.Programs {
       private bool[] P00152_n1118ApoConClas ;
    }
 
-   public class papoimponibles__default : DataStoreHelperBase, IDataStoreHelper
+   public partial class papoimponibles__default : DataStoreHelperBase, IDataStoreHelper
    {
-      private static CursorDef[] def;
-      public ICursor[] getCursors( )
-      {
-         cursorDefinitions();
-         Cursor[] cursors = new Cursor[1];
-         cursors[0] = new ForEachCursor(def[0]);
-         return cursors ;
-      }
-
-      private void cursorDefinitions( )
-      {
-         if ( def == null )
-         {
-            Object[] prmP00152;
-            prmP00152 = new Object[] {
-            };
-            def= new CursorDef[] {
-                new CursorDef("P00152", "SELECT [ConId], [AporConId], [AporId], [AporPorGra], [AporConClas] FROM [AportesConceptos] WITH (NOLOCK) ORDER BY [ConId], [AporConId], [AporId] ",false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP00152,100, GxCacheFrequency.OFF ,true,false )
-            };
-         }
-      }
-
-      public void getResults( int cursor ,
-                              IFieldGetter rslt ,
-                              Object[] buf )
-      {
-         switch ( cursor )
-         {
-               case 0 :
-                  ((short[]) buf[0])[0] = rslt.getShort(1) ;
-                  ((short[]) buf[1])[0] = rslt.getShort(2) ;
-                  ((short[]) buf[2])[0] = rslt.getShort(3) ;
-                  ((decimal[]) buf[3])[0] = rslt.getDecimal(4) ;
-                  ((bool[]) buf[4])[0] = rslt.wasNull();
-                  ((string[]) buf[5])[0] = rslt.getString(5, 1) ;
-                  ((bool[]) buf[6])[0] = rslt.wasNull();
-                  return;
-         }
-      }
-
       void IDataStoreHelper.setParameters( int cursor ,
                                            IFieldSetter stmt ,
                                            Object[] parms )
