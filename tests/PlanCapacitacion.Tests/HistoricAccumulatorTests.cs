@@ -18,7 +18,7 @@ namespace PlanCapacitacion.Tests
          new GxCommand(ds.Db, sql, ds, 0, true, false, null).ExecuteStmt();
       }
 
-      /* pusarach as pcargaach calls it, with the liquidation's line, type and warnings file. */
+      /* pusarach as pcargaach calls it (after papoimponibles), with the liquidation's line, type and warnings file. */
       decimal[] Usarach( int funId, DateTime fecReco, short aumId, short wId, string tlId, decimal coti, out decimal[] histCC, out string cancela )
       {
          DateTime plfch = FechaACH, ini = new DateTime(2023, 12, 1), fin = new DateTime(2024, 5, 31);
@@ -26,7 +26,9 @@ namespace PlanCapacitacion.Tests
          histCC = new decimal[99];
          var montep = new decimal[99][];
          var irpf = new decimal[99][];
-         for ( int i = 0; i < 99; i++ ) { montep[i] = new decimal[2]; irpf[i] = new decimal[2]; }
+         var irnr = new decimal[99][];
+         for ( int i = 0; i < 99; i++ ) { montep[i] = new decimal[2]; irpf[i] = new decimal[2]; irnr[i] = new decimal[2]; }
+         new papoimponibles().execute(ref montep, ref irpf, ref irnr);
          string agui = "S", movCC = "", funCC = "", movRef = "", funRef = "", ope = "", avisos = Path.Combine(Folder, "avisos.txt");
          short movCar = 0, funCar = 0, hal = 0;
          string adelanto = "";
@@ -85,6 +87,23 @@ namespace PlanCapacitacion.Tests
          // Content '2' takes general raise 2 (20%), and 'R' subtracts.
          Assert.Equal(-(1224m + 500m), hist[3]);
          Assert.Equal("", cancela);
+      }
+
+      [Fact]
+      public void Pusarach_TakesTheTaxedShareOfTheContributions( )
+      {
+         Sql(@"INSERT INTO AcumHL VALUES ('H', 6, 'Gravado', 'I', 'L', 12, 1, '', '', 'S');
+               INSERT INTO TipLiqui VALUES ('M', 'N', 0);
+               INSERT INTO Concept VALUES (50, 'M', 'N', 0, '', 0), (51, 'I', 'N', 0, '', 0), (40, '', 'N', 50, 'S', 1), (41, '', 'N', 50, 'S', 2);
+               INSERT INTO Aporte1 VALUES (1, 50, 60), (2, 51, 80);
+               INSERT INTO Concept1 VALUES (40, 'H', 6, 'G', 0), (41, 'H', 6, 'G', 0);
+               INSERT INTO Historia (FunId, HPLFch, HCorLiq, HCorLin, TLId, HConId, HMovImp) VALUES
+                 (1, '2024-01-31', 1, 1, 'M', 40, 1000), (1, '2024-01-31', 1, 2, 'M', 41, 1000);");
+         decimal[] histCC;
+         string cancela;
+         decimal[] hist = Usarach(1, new DateTime(2015, 3, 1), 1, 0, "", 0, out histCC, out cancela);
+         // Half of each amount is taxed; of that, 60% by the pension contribution (1) and, without one, 80% by IRPF (2).
+         Assert.Equal(300m + 400m, hist[5]);
       }
 
       [Fact]
