@@ -111,10 +111,118 @@ CREATE TABLE [DiasLic] (
 -- Payroll history: the leave taken and paid are the quantities (HMovCantS) of the concepts whose ConId
 -- Parametr ('LICENCIA', 'ConGozada', 0) and ('LICENCIA', 'ConLiquida', 0) hold in ParValorNu;
 -- TLId '@' (provisional liquidation) is left out, as pwelteto does.
+-- (Historia: see the historic accumulators below.)
+
+-- Historic accumulators (pcargaach, pusarach, papoimponibles, pdescach, prencolach).
+-- Accumulators: type 'H' = historic; content C quantity, I amount, E foreign-currency amount,
+-- A / 1-9 / J-Z amount with raises; period C previous/current civil year, L months back, A bonus period.
+CREATE TABLE [AcumHL] (
+  [AcuTipo] nchar(1) NOT NULL,
+  [AcuId] smallint NOT NULL,
+  [AcuDesc] nchar(28),
+  [AcuConteni] nchar(1),
+  [AcuPeriodo] nchar(1),
+  [AcuDesde] smallint,
+  [AcuHasta] smallint,
+  [AcuTLId] nchar(1),
+  [AcuExAdela] nchar(1),
+  [AcuExLiqAc] nchar(1),
+  PRIMARY KEY ([AcuTipo], [AcuId])
+);
+
+-- Payroll concepts; AporId: the contribution the concept is.
+CREATE TABLE [Concept] (
+  [ConId] smallint NOT NULL PRIMARY KEY,
+  [ConClase] nchar(1),
+  [ConMonExt] nchar(1),
+  [ConPorGra] decimal(5,2),
+  [ConAcuHis] nchar(1),
+  [AporId] smallint
+);
+
+-- The accumulators each concept feeds: ConAcuOpe R subtracts, G takes the taxed share; ConAcuMult multiplies.
+CREATE TABLE [Concept1] (
+  [ConId] smallint NOT NULL,
+  [AcuTipo] nchar(1) NOT NULL,
+  [AcuId] smallint NOT NULL,
+  [ConAcuOpe] nchar(1),
+  [ConAcuMult] decimal(9,4),
+  PRIMARY KEY ([ConId], [AcuTipo], [AcuId])
+);
+
+-- Liquidation types.
+CREATE TABLE [TipLiqui] (
+  [TLId] nchar(1) NOT NULL PRIMARY KEY,
+  [TLAdelanto] nchar(1),
+  [TLNoAcCant] smallint DEFAULT 0
+);
+
+-- Payroll history, one row per liquidated concept.
 CREATE TABLE [Historia] (
   [FunId] int NOT NULL,
-  [HConId] smallint NOT NULL,
   [HPLFch] datetime NOT NULL,
-  [TLId] nchar(1) DEFAULT '',
-  [HMovCantS] decimal(9,2) DEFAULT 0
+  [HCorLiq] int NOT NULL DEFAULT 0,
+  [HCorLin] smallint NOT NULL DEFAULT 0,
+  [TLId] nchar(1) NOT NULL DEFAULT '',
+  [HConId] smallint NOT NULL,
+  [HMovCantS] decimal(12,3) DEFAULT 0,
+  [HMovImp] decimal(14,2) DEFAULT 0,
+  [HImpME] decimal(14,2) DEFAULT 0,
+  [HMovRefAux] nchar(10) DEFAULT '',
+  [MovCarId] smallint DEFAULT 0,
+  [MovCCId] nchar(10) DEFAULT '',
+  PRIMARY KEY ([FunId], [HPLFch], [HCorLiq], [HCorLin])
+);
+
+-- Liquidations in the history and their type.
+CREATE TABLE [HisLiq] (
+  [HLCorLiq] int NOT NULL PRIMARY KEY,
+  [HLTLId] nchar(1) NOT NULL
+);
+
+-- Concepts taxed by each contribution, with the taxed percentage.
+CREATE TABLE [Aporte1] (
+  [AporId] smallint NOT NULL,
+  [AporConId] smallint NOT NULL,
+  [AporPorGra] decimal(5,2),
+  PRIMARY KEY ([AporId], [AporConId])
+);
+
+-- General raises (percentage from a date).
+CREATE TABLE [Aumento1] (
+  [AumId] smallint NOT NULL,
+  [AumFch] datetime NOT NULL,
+  [AumPor] decimal(7,4),
+  PRIMARY KEY ([AumId], [AumFch])
+);
+
+-- Each employee's own raises, by job (FunAL).
+CREATE TABLE [AumentF] (
+  [FunId] int NOT NULL,
+  [FunAL] smallint NOT NULL,
+  [AufFch] datetime NOT NULL,
+  [AufPor] decimal(7,4),
+  PRIMARY KEY ([FunId], [FunAL], [AufFch])
+);
+
+-- Work table of the liquidation in progress, one row per calculated line.
+CREATE TABLE [WLiquida] (
+  [WId] smallint NOT NULL PRIMARY KEY,
+  [WPrioridad] smallint DEFAULT 0,
+  [WConId] smallint NOT NULL,
+  [WConTipo] smallint DEFAULT 0,
+  [WConFracc] decimal(5,2) DEFAULT 0,
+  [WCant] decimal(12,3) DEFAULT 0,
+  [WImp] decimal(14,2) DEFAULT 0,
+  [WImpME] decimal(14,2) DEFAULT 0,
+  [WConMonExt] nchar(1) DEFAULT 'N',
+  [WConPorGra] decimal(5,2) DEFAULT 0,
+  [WConAcuHis] nchar(1) DEFAULT '',
+  [WAporId] smallint DEFAULT 0,
+  [WMovTipo] nchar(1) DEFAULT '',
+  [WFunRefAux] nchar(10) DEFAULT '',
+  [WMovRefAux] nchar(10) DEFAULT '',
+  [WMovCarId] smallint DEFAULT 0,
+  [WMovCCId] nchar(10) DEFAULT '',
+  [WTLId] nchar(1) DEFAULT ''
 );
