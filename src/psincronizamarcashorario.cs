@@ -435,6 +435,7 @@ namespace GeneXus.Programs {
 
    public class psincronizamarcashorario__default : DataStoreHelperBase, IDataStoreHelper
    {
+      private static CursorDef[] def;
       public ICursor[] getCursors( )
       {
          cursorDefinitions();
@@ -449,7 +450,7 @@ namespace GeneXus.Programs {
 
      private void cursorDefinitions( )
      {
-       if ( def[0] == null )
+       if ( def == null )
        {
           Object[] prmP003D2;
           prmP003D2 = new Object[] {

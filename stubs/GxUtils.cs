@@ -61,6 +61,7 @@ namespace GeneXus.Utils
       public static int Year( DateTime d ) { return d == DateTime.MinValue ? 0 : d.Year; }
       public static int Month( DateTime d ) { return d == DateTime.MinValue ? 0 : d.Month; }
       public static int Day( DateTime d ) { return d == DateTime.MinValue ? 0 : d.Day; }
+      public static int Dow( DateTime d ) { return d == DateTime.MinValue ? 0 : (int)d.DayOfWeek + 1; }
       public static DateTime AddMth( DateTime d, int months ) { return d == DateTime.MinValue ? d : d.AddMonths(months); }
       public static DateTime DAdd( DateTime d, int days ) { return d == DateTime.MinValue ? d : d.AddDays(days); }
       public static DateTime DateEndOfMonth( DateTime d ) { return d == DateTime.MinValue ? d : new DateTime(d.Year, d.Month, DateTime.DaysInMonth(d.Year, d.Month)); }

@@ -57,7 +57,7 @@ namespace GeneXus.Data.ADO
 
       static string Statement( string s, List<string> masks )
       {
-         s = Regex.Replace(s, @"\s+WITH\s*\(\s*NOLOCK\s*\)", "", I);
+         s = Regex.Replace(s, @"\s+WITH\s*\(\s*(NOLOCK|UPDLOCK)\s*\)", "", I);
          s = Regex.Replace(s, @"\s+FOR\s+UPDATE\s+OF\s+\w+", "", I);
          s = Regex.Replace(s, @"convert\s*\(\s*DATETIME\s*,\s*(\u0001\d+\u0001)\s*,\s*\d+\s*\)", "$1", I);
          s = Regex.Replace(s, @"convert\s*\(\s*varbinary\s*\(\s*\d+\s*\)\s*,\s*\u0001\d+\u0001\s*\)", "X''", I);

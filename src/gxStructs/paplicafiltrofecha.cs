@@ -74,7 +74,7 @@ namespace GeneXus.Programs {
 				{
 					AV13Aux += AV10Caracter;
 				}
-				else
+				if ( ( StringUtil.StrCmp(AV10Caracter, ":") == 0 ) || ( StringUtil.StrCmp(AV10Caracter, ",") == 0 ) || ( AV9i == StringUtil.Len( AV8InfCondici) ) )
 				{
 					if ( StringUtil.StrCmp(AV10Caracter, ":") == 0 )
 					{
