@@ -69,6 +69,10 @@ CREATE TABLE [CargosFu] (
   [FunApoBPS] smallint DEFAULT 0,
   [CalFerId] nchar(1),
   [FunHrsDiar] decimal(5,2) DEFAULT 0,
+  [DiLId] smallint DEFAULT 0,
+  [FunDiasTra] smallint DEFAULT 0,
+  [FunFecReco] datetime DEFAULT '1753-01-01',
+  [AumId] smallint DEFAULT 0,
   PRIMARY KEY ([FunId], [FunAL])
 );
 
