@@ -62,6 +62,7 @@ namespace GeneXus.Data.ADO
          s = Regex.Replace(s, @"convert\s*\(\s*DATETIME\s*,\s*(\u0001\d+\u0001)\s*,\s*\d+\s*\)", "$1", I);
          s = Regex.Replace(s, @"convert\s*\(\s*varbinary\s*\(\s*\d+\s*\)\s*,\s*\u0001\d+\u0001\s*\)", "X''", I);
          s = Regex.Replace(s, @"\b(DATEADD|DATEDIFF|DATEPART)\s*\(\s*(\w+)\s*,", "$1('$2',", I);
+         s = Regex.Replace(s, @"\bRIGHT\s*\(", "\"right\"(", I);
          s = Regex.Replace(s, @"(\btempdb|\u0001\d+\u0001)\.\.", "$1.", I);
          s = Regex.Replace(s, @"(?<![\w""])#(\w+)", "\"#$1\"");
          s = Regex.Replace(s, @"^DROP\s+TABLE\s+", "DROP TABLE IF EXISTS ", I);
@@ -103,8 +104,8 @@ namespace GeneXus.Data.ADO
          if ( dot < 0 ) dot = from.LastIndexOf('.');
          string table = from.Substring(0, dot), column = from.Substring(dot + 1);
          if ( column.StartsWith("[") ) column = column.Substring(1, column.Length - 2).Replace("]]", "]");
-         masks.Add(Quote(column));
-         masks.Add(Quote(to));
+         masks.Add(Quote(Fold(column)));
+         masks.Add(Quote(Fold(to)));
          return "ALTER TABLE " + table + " RENAME COLUMN \u0001" + (masks.Count - 2) + "\u0001 TO \u0001" + (masks.Count - 1) + "\u0001";
       }
 
@@ -112,7 +113,16 @@ namespace GeneXus.Data.ADO
 
       static string Quote( string name ) { return "\"" + name.Replace("\"", "\"\"") + "\""; }
 
-      /* Hides 'literals' and [identifiers] behind \u0001n\u0001, rewriting date literals and ]] escapes. */
+      /* SQL Server compares names without regard to case, accents' case included; SQLite folds only ASCII:
+         non-ASCII letters of [names] are upper-cased, so that [Días] and [DÍAS] name the same column. */
+      static string Fold( string name )
+      {
+         var sb = new StringBuilder(name);
+         for ( int i = 0; i < sb.Length; i++ ) if ( sb[i] > 127 ) sb[i] = char.ToUpperInvariant(sb[i]);
+         return sb.ToString();
+      }
+
+      /* Hides 'literals' and [identifiers] behind \u0001n\u0001, rewriting date literals, ]] escapes and folding names. */
       static string Mask( string sql, List<string> masks )
       {
          var sb = new StringBuilder();
@@ -126,7 +136,8 @@ namespace GeneXus.Data.ADO
                j += sql[j] == close ? 2 : 1;
             string token = sql.Substring(i, Math.Min(j + 1, sql.Length) - i);
             if ( c == '\'' ) token = DateLiteral(token);
-            else if ( token.Contains("]]") ) token = Quote(token.Substring(1, token.Length - 2).Replace("]]", "]"));
+            else if ( token.Contains("]]") ) token = Quote(Fold(token.Substring(1, token.Length - 2).Replace("]]", "]")));
+            else token = Fold(token);
             masks.Add(token);
             sb.Append('\u0001').Append(masks.Count - 1).Append('\u0001');
             i = j;
@@ -168,7 +179,7 @@ namespace GeneXus.Data.ADO
       static string Part( object p )
       {
          string s = Convert.ToString(p).ToLowerInvariant();
-         switch ( s ) { case "yy": case "yyyy": case "year": return "y"; case "mm": case "m": case "month": return "m"; case "wk": case "ww": case "week": return "w"; case "dw": case "weekday": return "dw"; case "hh": case "hour": return "h"; case "mi": case "n": case "minute": return "n"; case "ss": case "s": case "second": return "s"; default: return "d"; }
+         switch ( s ) { case "yy": case "yyyy": case "year": return "y"; case "mm": case "m": case "month": return "m"; case "qq": case "q": case "quarter": return "q"; case "wk": case "ww": case "week": return "w"; case "dw": case "weekday": return "dw"; case "hh": case "hour": return "h"; case "mi": case "n": case "minute": return "n"; case "ss": case "s": case "second": return "s"; default: return "d"; }
       }
 
       [SqliteFunction(Name = "year", Arguments = 1, FuncType = FunctionType.Scalar)]
@@ -186,7 +197,7 @@ namespace GeneXus.Data.ADO
          public override object Invoke( object[] a )
          {
             DateTime d = D(a[1]);
-            switch ( Part(a[0]) ) { case "y": return d.Year; case "m": return d.Month; case "dw": return (int)d.DayOfWeek + 1; case "h": return d.Hour; case "n": return d.Minute; case "s": return d.Second; case "w": return CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(d, CalendarWeekRule.FirstDay, DayOfWeek.Sunday); default: return d.Day; }
+            switch ( Part(a[0]) ) { case "y": return d.Year; case "q": return (d.Month + 2) / 3; case "m": return d.Month; case "dw": return (int)d.DayOfWeek + 1; case "h": return d.Hour; case "n": return d.Minute; case "s": return d.Second; case "w": return CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(d, CalendarWeekRule.FirstDay, DayOfWeek.Sunday); default: return d.Day; }
          }
       }
 
@@ -197,7 +208,7 @@ namespace GeneXus.Data.ADO
          {
             DateTime d = D(a[2]);
             int n = Convert.ToInt32(a[1]);
-            switch ( Part(a[0]) ) { case "y": d = d.AddYears(n); break; case "m": d = d.AddMonths(n); break; case "w": d = d.AddDays(7 * n); break; case "h": d = d.AddHours(n); break; case "n": d = d.AddMinutes(n); break; case "s": d = d.AddSeconds(n); break; default: d = d.AddDays(n); break; }
+            switch ( Part(a[0]) ) { case "y": d = d.AddYears(n); break; case "m": d = d.AddMonths(n); break; case "q": d = d.AddMonths(3 * n); break; case "w": d = d.AddDays(7 * n); break; case "h": d = d.AddHours(n); break; case "n": d = d.AddMinutes(n); break; case "s": d = d.AddSeconds(n); break; default: d = d.AddDays(n); break; }
             return SqlValue.Date(d);
          }
       }
@@ -208,7 +219,7 @@ namespace GeneXus.Data.ADO
          public override object Invoke( object[] a )
          {
             DateTime x = D(a[1]), y = D(a[2]);
-            switch ( Part(a[0]) ) { case "y": return y.Year - x.Year; case "m": return (y.Year - x.Year) * 12 + y.Month - x.Month; case "w": return (long)(y.Date - x.Date).TotalDays / 7; case "h": return (long)(y - x).TotalHours; case "n": return (long)(y - x).TotalMinutes; case "s": return (long)(y - x).TotalSeconds; default: return (long)(y.Date - x.Date).TotalDays; }
+            switch ( Part(a[0]) ) { case "y": return y.Year - x.Year; case "m": return (y.Year - x.Year) * 12 + y.Month - x.Month; case "q": return (y.Year - x.Year) * 4 + (y.Month + 2) / 3 - (x.Month + 2) / 3; case "w": return (long)(y.Date - x.Date).TotalDays / 7; case "h": return (long)(y - x).TotalHours; case "n": return (long)(y - x).TotalMinutes; case "s": return (long)(y - x).TotalSeconds; default: return (long)(y.Date - x.Date).TotalDays; }
          }
       }
 

@@ -22,7 +22,6 @@ using System.Drawing.Printing ;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Threading;
-using PlanCapacitacion ;
 namespace GeneXus.Programs {
    public class leeinforme4 : GXProcedure
    {
