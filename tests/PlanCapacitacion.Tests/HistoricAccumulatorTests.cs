@@ -44,7 +44,7 @@ namespace PlanCapacitacion.Tests
       {
          Sql(@"INSERT INTO AcumHL VALUES ('H', 1, 'Sueldos', 'I', 'C', 1, 12, '', '', 'S');
                INSERT INTO TipLiqui VALUES ('M', 'N', 0);
-               INSERT INTO Concept VALUES (10, '', 'N', 0, 'S', 0), (11, '', 'S', 0, 'S', 0);
+               INSERT INTO Concept (ConId, ConClase, ConMonExt, ConPorGra, ConAcuHis, AporId) VALUES (10, '', 'N', 0, 'S', 0), (11, '', 'S', 0, 'S', 0);
                INSERT INTO Concept1 VALUES (10, 'H', 1, 'S', 0), (11, 'H', 1, 'S', 0);
                INSERT INTO Historia (FunId, HPLFch, HCorLiq, HCorLin, TLId, HConId, HMovImp, HImpME) VALUES
                  (1, '2022-12-31', 1, 1, 'M', 10, 900, 0), (1, '2023-03-31', 2, 1, 'M', 10, 1000, 0),
@@ -72,7 +72,7 @@ namespace PlanCapacitacion.Tests
       {
          Sql(@"INSERT INTO AcumHL VALUES ('H', 3, 'Base con aumentos', 'A', 'L', 12, 1, '', '', 'S'), ('H', 4, 'Base aumento 2', '2', 'L', 12, 1, '', '', 'S');
                INSERT INTO TipLiqui VALUES ('M', 'N', 0);
-               INSERT INTO Concept VALUES (20, '', 'N', 0, 'S', 0);
+               INSERT INTO Concept (ConId, ConClase, ConMonExt, ConPorGra, ConAcuHis, AporId) VALUES (20, '', 'N', 0, 'S', 0);
                INSERT INTO Concept1 VALUES (20, 'H', 3, 'S', 0), (20, 'H', 4, 'R', 0);
                INSERT INTO Historia (FunId, HPLFch, HCorLiq, HCorLin, TLId, HConId, HMovImp) VALUES
                  (1, '2023-09-30', 1, 1, 'M', 20, 1000), (1, '2024-04-30', 2, 1, 'M', 20, 500);
@@ -94,7 +94,7 @@ namespace PlanCapacitacion.Tests
       {
          Sql(@"INSERT INTO AcumHL VALUES ('H', 6, 'Gravado', 'I', 'L', 12, 1, '', '', 'S');
                INSERT INTO TipLiqui VALUES ('M', 'N', 0);
-               INSERT INTO Concept VALUES (50, 'M', 'N', 0, '', 0), (51, 'I', 'N', 0, '', 0), (40, '', 'N', 50, 'S', 1), (41, '', 'N', 50, 'S', 2);
+               INSERT INTO Concept (ConId, ConClase, ConMonExt, ConPorGra, ConAcuHis, AporId) VALUES (50, 'M', 'N', 0, '', 0), (51, 'I', 'N', 0, '', 0), (40, '', 'N', 50, 'S', 1), (41, '', 'N', 50, 'S', 2);
                INSERT INTO Aporte1 VALUES (1, 50, 60), (2, 51, 80);
                INSERT INTO Concept1 VALUES (40, 'H', 6, 'G', 0), (41, 'H', 6, 'G', 0);
                INSERT INTO Historia (FunId, HPLFch, HCorLiq, HCorLin, TLId, HConId, HMovImp) VALUES
@@ -112,7 +112,7 @@ namespace PlanCapacitacion.Tests
          Sql(@"INSERT INTO AcumHL VALUES ('H', 5, 'Horas', 'C', 'L', 0, 0, '', '', 'N');
                INSERT INTO TipLiqui VALUES ('M', 'N', 0), ('V', 'N', 1);
                INSERT INTO HisLiq VALUES (7, 'M'), (8, 'V');
-               INSERT INTO Concept VALUES (30, '', 'N', 0, 'S', 0);
+               INSERT INTO Concept (ConId, ConClase, ConMonExt, ConPorGra, ConAcuHis, AporId) VALUES (30, '', 'N', 0, 'S', 0);
                INSERT INTO Concept1 VALUES (30, 'H', 5, 'S', 0);
                INSERT INTO Historia (FunId, HPLFch, HCorLiq, HCorLin, TLId, HConId, HMovCantS) VALUES
                  (1, '2024-06-15', 7, 1, 'M', 30, 4), (1, '2024-06-20', 8, 1, 'V', 30, 6);
@@ -132,7 +132,7 @@ namespace PlanCapacitacion.Tests
       {
          Sql(@"INSERT INTO AcumHL VALUES ('H', 1, 'Sueldos', 'I', 'C', 1, 12, '', '', 'S');
                INSERT INTO TipLiqui VALUES ('M', 'N', 0);
-               INSERT INTO Concept VALUES (11, '', 'S', 0, 'S', 0);
+               INSERT INTO Concept (ConId, ConClase, ConMonExt, ConPorGra, ConAcuHis, AporId) VALUES (11, '', 'S', 0, 'S', 0);
                INSERT INTO Concept1 VALUES (11, 'H', 1, 'S', 0);
                INSERT INTO Historia (FunId, HPLFch, HCorLiq, HCorLin, TLId, HConId, HMovImp, HImpME) VALUES (1, '2023-11-30', 3, 1, 'M', 11, 3900, 100);");
          decimal[] histCC;
