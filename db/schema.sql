@@ -146,7 +146,8 @@ CREATE TABLE [Concept] (
   [ConMonExt] nchar(1),
   [ConPorGra] decimal(5,2),
   [ConAcuHis] nchar(1),
-  [AporId] smallint
+  [AporId] smallint,
+  [ConGrupo] nchar(10) DEFAULT ''
 );
 
 -- The accumulators each concept feeds: ConAcuOpe R subtracts, G takes the taxed share; ConAcuMult multiplies.
@@ -180,6 +181,8 @@ CREATE TABLE [Historia] (
   [HMovRefAux] nchar(10) DEFAULT '',
   [MovCarId] smallint DEFAULT 0,
   [MovCCId] nchar(10) DEFAULT '',
+  [HAL] smallint NOT NULL DEFAULT 0,
+  [HConTipo] smallint DEFAULT 0,
   PRIMARY KEY ([FunId], [HPLFch], [HCorLiq], [HCorLin])
 );
 
@@ -317,6 +320,39 @@ CREATE TABLE [Marcas] (
   PRIMARY KEY ([MarFecha], [FunId], [MarNroJorn])
 );
 
+-- Calculated and liquidation-history columns (leeinforme4, pefectuacalculos, prencalliqff; the columns pwelteto builds for
+-- fields 600-619 and 701-799 read Ficha, Basicos1 and the payroll history Historia with its concepts).
+CREATE TABLE [Informe4] (
+  [InfId] smallint NOT NULL,
+  [CamId] smallint NOT NULL,
+  [InfConteni] smallint DEFAULT 0,
+  [InfCalTitu] nchar(30) DEFAULT '',
+  [InfCalForm] nvarchar(2000) DEFAULT '',
+  [InfCalF1] nchar(200) DEFAULT '',
+  [InfCalF2] nchar(200) DEFAULT '',
+  [InfCalF3] nchar(200) DEFAULT '',
+  [InfCalDesd] smallint,
+  [InfCalHast] smallint,
+  [InfCalMesD] nchar(1),
+  PRIMARY KEY ([InfId], [CamId])
+);
+
+CREATE TABLE [Ficha] (
+  [FunId] int NOT NULL,
+  [FicCod] nchar(10) NOT NULL,
+  [FicFec] datetime NOT NULL,
+  [FicNumero] decimal(15,2) DEFAULT 0,
+  PRIMARY KEY ([FunId], [FicCod], [FicFec])
+);
+
+CREATE TABLE [Basicos1] (
+  [BasId] smallint NOT NULL,
+  [CarId] int NOT NULL,
+  [CCId] nchar(10) NOT NULL,
+  [BasImp] decimal(15,2) DEFAULT 0,
+  PRIMARY KEY ([BasId], [CarId], [CCId])
+);
+
 -- The WelteTo report (pwelteto): report definitions and the employee tables its reports join.
 -- Report header: detail 'D' or summary 'R'; InfCanEmis counts the emissions (pwelteto's last update).
 CREATE TABLE [Informe] (
@@ -353,22 +389,6 @@ CREATE TABLE [Informe3] (
   [InfCondici] nvarchar(200) DEFAULT '',
   [InfNot] nchar(1) DEFAULT '',
   PRIMARY KEY ([InfId], [InfCorFilt])
-);
-
--- Calculated columns (600-619, 701-799) of a report.
-CREATE TABLE [Informe4] (
-  [InfId] smallint NOT NULL,
-  [CamId] smallint NOT NULL,
-  [InfConteni] smallint DEFAULT 0,
-  [InfCalTitu] nchar(30) DEFAULT '',
-  [InfCalForm] nvarchar(2000) DEFAULT '',
-  [InfCalF1] nchar(200) DEFAULT '',
-  [InfCalF2] nchar(200) DEFAULT '',
-  [InfCalF3] nchar(200) DEFAULT '',
-  [InfCalDesd] smallint,
-  [InfCalHast] smallint,
-  [InfCalMesD] nchar(1),
-  PRIMARY KEY ([InfId], [CamId])
 );
 
 -- The fields a report may use: title, tables of pwelteto's join dimension (S111) and SQL expression.
