@@ -23,7 +23,7 @@ namespace GeneXus.Utils
             if ( words.Count == 0 ) continue;
             string verb = words[0].ToLowerInvariant();
             if ( verb == "bcp" ) Bcp(words);
-            else if ( verb == "copy" ) Copy(words.Where(w => !w.StartsWith("/")).Skip(1).ToList());
+            else if ( verb == "copy" ) Copy(words.Where(w => !(w.Length == 2 && w[0] == '/')).Skip(1).ToList());
             else return 1;
          }
          return 0;
