@@ -11,11 +11,7 @@ namespace PlanCapacitacion.Tests
    {
       readonly IGxContext context = new GxContext();
 
-      void Run( string sql )
-      {
-         var ds = context.GetDataStore("Default");
-         new GxCommand(ds.Db, sql, ds, 0, true, false, null).ExecuteStmt();
-      }
+      void Run( string sql ) { Run(context, sql); }
 
       /* #GenInf01 as pwelteto sends it (upper-cased by pconvfuncsaccesstosql): FunBSE and FunApoBPS before their columns, FunId and Id last. */
       void GenInf01( )

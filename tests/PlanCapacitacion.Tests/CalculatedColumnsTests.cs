@@ -11,12 +11,7 @@ namespace PlanCapacitacion.Tests
    {
       readonly IGxContext ctx = new GxContext();
 
-      /* Runs SQL on the context's own connection, where the #temp result table lives. */
-      void Run( string sql )
-      {
-         IGxDataStore ds = ctx.GetDataStore("Default");
-         new GeneXus.Data.ADO.GxCommand(ds.Db, sql, ds, 0, true, false, null).ExecuteStmt();
-      }
+      void Run( string sql ) { Run(ctx, sql); }
 
       /* The result table as pwelteto makes it: its SELECT … INTO goes through pconvfuncsaccesstosql, which upper-cases the titles. */
       void ResultTable( string select )

@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using GeneXus.Application;
+using GeneXus.Data;
+using GeneXus.Data.ADO;
 using Mono.Data.Sqlite;
 using Xunit;
 
@@ -43,6 +46,13 @@ namespace PlanCapacitacion.Tests
             db.Open();
             using ( var cmd = new SqliteCommand(sql, db) ) return cmd.ExecuteScalar();
          }
+      }
+
+      /* Runs SQL Server text on the context's own connection, where pwelteto's #temp result tables live. */
+      protected static void Run( IGxContext context, string sql )
+      {
+         IGxDataStore ds = context.GetDataStore("Default");
+         new GxCommand(ds.Db, sql, ds, 0, true, false, null).ExecuteStmt();
       }
 
       public void Dispose( )

@@ -11,13 +11,6 @@ namespace PlanCapacitacion.Tests
    {
       static readonly DateTime FechaACH = new DateTime(2024, 6, 30);
 
-      /* Runs a statement on the context's own connection, where its #temp tables live. */
-      static void Exec( IGxContext context, string sql )
-      {
-         var ds = context.GetDataStore("Default");
-         new GxCommand(ds.Db, sql, ds, 0, true, false, null).ExecuteStmt();
-      }
-
       /* pusarach as pcargaach calls it (after papoimponibles), with the liquidation's line, type and warnings file. */
       decimal[] Usarach( int funId, DateTime fecReco, short aumId, short wId, string tlId, decimal coti, out decimal[] histCC, out string cancela )
       {
@@ -53,12 +46,12 @@ namespace PlanCapacitacion.Tests
                  (2, '2023-06-30', 6, 1, 'M', 10, 800, 0), (2, '2024-05-31', 7, 1, 'M', 11, 1950, 50);");
          var context = new GxContext();
          context.GetSession().Set("global", new SdtsdtGlobal(context) { gxTpr_Base = "PlanCapacitacion" }.ToXml(false, false, "sdtGlobal", ""));
-         Exec(context, "SELECT CARGOSFU.FunId,CARGOSFU.FunAl as ACHFunAL,FunFecReco as ACHFunFecReco,AumId as ACHAumId,0 AS ACH1,0 AS ACHCC1,IDENTITY(bigint,1,1) AS Id INTO #GenInf01"
+         Run(context, "SELECT CARGOSFU.FunId,CARGOSFU.FunAl as ACHFunAL,FunFecReco as ACHFunFecReco,AumId as ACHAumId,0 AS ACH1,0 AS ACHCC1,IDENTITY(bigint,1,1) AS Id INTO #GenInf01"
             + " FROM (SELECT 1 AS FunId, 0 AS FunAl, '20150301' AS FunFecReco, 1 AS AumId UNION ALL SELECT 2, 0, '20230601', 1) CARGOSFU");
          string[] vecCamDes = { "FunId", "ACH1", "ACHCC1" };
          new pcargaach(context).execute("#GenInf01", FechaACH, 40, new DateTime(2023, 12, 1), new DateTime(2024, 5, 31), vecCamDes, 3, "");
          new prencolach(context).execute("#GenInf01", ref vecCamDes, 3);
-         Exec(context, "SELECT * INTO ACHResult FROM #GenInf01");
+         Run(context, "SELECT * INTO ACHResult FROM #GenInf01");
 
          Assert.Equal(new[] { "FunId", "Sueldos (anterior)", "Sueldos (corriente)" }, vecCamDes);
          // 2023: 1000 + 100 dollars at 40; 2024: 1200; 2022 and after June 2024 left out.

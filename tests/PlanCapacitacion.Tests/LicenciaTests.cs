@@ -19,12 +19,6 @@ namespace PlanCapacitacion.Tests
          Sql("INSERT INTO DiasLic VALUES (1, 0, 20); INSERT INTO DiasLic VALUES (1, 5, 21)");
       }
 
-      /* Runs SQL Server text through the context's Default store, where #temp tables live. */
-      static void Cmd( IGxContext context, string sql )
-      {
-         new GxCommand(context.GetDataStore("Default").Db, sql, context.GetDataStore("Default"), 0, true, false, null).ExecuteStmt();
-      }
-
       decimal Valor( long id, string titulo )
       {
          return Convert.ToDecimal(Scalar("SELECT [" + titulo.ToUpperInvariant() + "] FROM Resultado WHERE Id = " + id), CultureInfo.InvariantCulture);
@@ -41,14 +35,14 @@ namespace PlanCapacitacion.Tests
          /* As pwelteto extracts it (pconvfuncsaccesstosql upper-cases the titles); employee 7 twice, as a join repeats it. */
          string columnas = "";
          foreach ( string t in Titulos ) columnas += ", CAST(0 AS DECIMAL(9,2)) AS [" + t.ToUpperInvariant() + "]";
-         Cmd(context, "SELECT FUNID, DILID, FUNDIASTRABAJOANUAL, FUNHRSDIARIAS, FUNFECBAJA, FUNFECRECONO, FUNMENJOR, 'X' AS [FUNCIONARIO]" + columnas
+         Run(context, "SELECT FUNID, DILID, FUNDIASTRABAJOANUAL, FUNHRSDIARIAS, FUNFECBAJA, FUNFECRECONO, FUNMENJOR, 'X' AS [FUNCIONARIO]" + columnas
             + ", IDENTITY(bigint,1,1) AS Id INTO #GenInf01 FROM (SELECT 7 AS FunId, 1 AS DiLId, 300 AS FunDiasTrabajoAnual, 8 AS FunHrsDiarias, '17530101' AS FunFecBaja, '20180301' AS FunFecRecono, 'M' AS FunMenJor"
             + " UNION ALL SELECT 7, 1, 300, 8, '17530101', '20180301', 'M' UNION ALL SELECT 8, 1, 240, 8, '17530101', '20240315', 'J') F ORDER BY FunId");
          string[] vecCamDes = new string[12];
          vecCamDes[0] = "Funcionario";
          Titulos.CopyTo(vecCamDes, 1);
          new pcargadiaslicencia(context).execute("#GenInf01", new DateTime(2024, 6, 30), vecCamDes, 11, "");
-         Cmd(context, "SELECT * INTO Resultado FROM #GenInf01");
+         Run(context, "SELECT * INTO Resultado FROM #GenInf01");
          /* 5 years of seniority at the end of 2023: 21 days; taken 13 (the provisional row and 2023 left out), paid 10.5. */
          foreach ( long id in new long[] { 1, 2 } )
             Assert.Equal(new[] { 21m, 13m, 8m, 21m, 10.5m, 10.5m, 10.5m, 10.5m, 300m, 150m }, Array.ConvertAll(Titulos, t => Valor(id, t)));
