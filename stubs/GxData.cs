@@ -168,7 +168,7 @@ namespace GeneXus.Data.NTier
       public static void LoadDataStores( IGxContext context ) { }
    }
 
-   public enum GXType { Char, NChar, VarChar, NVarChar, LongVarChar, Date, DateTime, Decimal, Number, Int16, Int32, Int64, Boolean }
+   public enum GXType { Char, NChar, VarChar, NVarChar, Date, Decimal, Number, Int16, Int32 }
 
    public enum GxCacheFrequency { OFF }
 
