@@ -43,7 +43,7 @@ namespace GeneXus.Data.ADO
          var masks = new List<string>();
          string sql = Mask(batch, masks);
          sql = Regex.Replace(sql, @"\bEXEC\s+sp_rename\s+\u0001(\d+)\u0001\s*,\s*\u0001(\d+)\u0001\s*,\s*\u0001\d+\u0001", m => SpRename(masks, m), I);
-         sql = Regex.Replace(sql, @"\bUSE\s+[\w\u0001]+", ";", I);
+         sql = Regex.Replace(sql, @"\bUSE\b[ \t]*[\w\u0001]*", ";", I);
          sql = Regex.Replace(sql, @"(?<=\S\s*)\b(alter\s+table)\b", ";$1", I);
          var result = new List<string>();
          foreach ( string part in sql.Split(';') )
