@@ -50,7 +50,8 @@ CREATE TABLE [Funciona] (
   [CobId] smallint,
   [GHId] nchar(10),
   [FunApeNom] nvarchar(60) DEFAULT '',
-  [FunNom1] nvarchar(30) DEFAULT ''
+  [FunNom1] nvarchar(30) DEFAULT '',
+  [FunTopeMon] nchar(1) DEFAULT ''
 );
 
 -- The employee's posts, one per FunAL; FunFecBaja empty (1753-01-01) while the post lasts; BSE group
@@ -178,6 +179,7 @@ CREATE TABLE [Historia] (
   [HMovCantS] decimal(12,3) DEFAULT 0,
   [HMovImp] decimal(14,2) DEFAULT 0,
   [HImpME] decimal(14,2) DEFAULT 0,
+  [HMovImpGra] decimal(14,2) DEFAULT 0,
   [HMovRefAux] nchar(10) DEFAULT '',
   [MovCarId] smallint DEFAULT 0,
   [MovCCId] nchar(10) DEFAULT '',

@@ -197,6 +197,21 @@ namespace PlanCapacitacion.Tests
       }
 
       [Fact]
+      public void Pwelteto_BpsCeilingColumn( )
+      {
+         Employees();
+         Sql(@"INSERT INTO Campos (CamId, CamDes, CamTabla, CamAtribut) VALUES (620, 'Imponible topeado', 'HISTORIA', 'HISTORIA.HMovImpGra');
+               INSERT INTO TipLiqui (TLId, TLAdelanto) VALUES ('M', 'N');
+               INSERT INTO Concept (ConId, ConClase) VALUES (10, 'N');
+               UPDATE Funciona SET FunTopeMon = 'S' WHERE FunId = 1;
+               INSERT INTO Historia (FunId, HPLFch, HCorLiq, HCorLin, TLId, HConId, HMovImpGra) VALUES
+                 (1, '2024-05-31', 1, 1, 'M', 10, 1000), (1, '2024-05-31', 1, 2, 'M', 10, 500), (2, '2024-05-31', 1, 1, 'M', 10, 900);");
+         List<string> columns;
+         /* Employee 1's 1500 of May are over the ceiling of 1200: each amount takes its share of it. */
+         Assert.Equal(new[] { "1|800|1", "1|400|2", "2|900|3" }, Report(8, "620", "<Topemontepio>1200</Topemontepio>", out columns).ToArray());
+      }
+
+      [Fact]
       public void Pwelteto_ClockHoursWithADateFilter( )
       {
          Sql(@"INSERT INTO Campos (CamId, CamDes, CamTabla, CamAtribut, CamSumar, CamTipo) VALUES (1, 'Numero', 'FUNCIONA', 'FUNCIONA.FunId', '', 'N'),
