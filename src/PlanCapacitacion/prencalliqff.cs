@@ -161,14 +161,6 @@ namespace GeneXus.Programs {
          AV26NuevoTitulo = "";
          AV29Sql = "";
          cmdBuffer = "";
-         pr_tellavio_master = new DataStoreProvider(context, new prencalliqff__tellavio_master(),
-            new Object[][] {
-            }
-         );
-         pr_master = new DataStoreProvider(context, new prencalliqff__master(),
-            new Object[][] {
-            }
-         );
          pr_default = new DataStoreProvider(context, new prencalliqff__default(),
             new Object[][] {
             }
@@ -208,87 +200,7 @@ namespace GeneXus.Programs {
       private DateTime aP7_FechaHasta ;
       private GeneXus.Data.ADO.GxCommand RGZ ;
       private IDataStoreProvider pr_default ;
-      private IDataStoreProvider pr_tellavio_master ;
-      private IDataStoreProvider pr_master ;
       private SdtsdtGlobal AV28SDTGlobal ;
-   }
-
-   public class prencalliqff__tellavio_master : DataStoreHelperBase, IDataStoreHelper
-   {
-      public ICursor[] getCursors( )
-      {
-         cursorDefinitions();
-         return new Cursor[] {
-       };
-      }
-
-      private static CursorDef[] def;
-      private void cursorDefinitions( )
-      {
-         if ( def == null )
-         {
-            def = new CursorDef[] {
-             };
-         }
-      }
-
-      public void getResults( int cursor ,
-                              IFieldGetter rslt ,
-                              Object[] buf )
-      {
-         switch ( cursor )
-         {
-               case 0 :
-            break;
-         }
-      }
-
-      public override string getDataStoreName( )
-      {
-         return "TELLAVIO_MASTER";
-      }
-
-      void IDataStoreHelper.setParameters(int i, IFieldSetter j, Object[] k) => base.setParameters(i, j, k);
-
-   }
-
-   public class prencalliqff__master : DataStoreHelperBase, IDataStoreHelper
-   {
-      public ICursor[] getCursors( )
-      {
-         cursorDefinitions();
-         return new Cursor[] {
-       };
-      }
-
-      private static CursorDef[] def;
-      private void cursorDefinitions( )
-      {
-         if ( def == null )
-         {
-            def = new CursorDef[] {
-             };
-         }
-      }
-
-      public void getResults( int cursor ,
-                              IFieldGetter rslt ,
-                              Object[] buf )
-      {
-         switch ( cursor )
-         {
-               case 0 :
-            break;
-         }
-      }
-
-      public override string getDataStoreName( )
-      {
-         return "MASTER";
-      }
-
-      void IDataStoreHelper.setParameters(int i, IFieldSetter j, Object[] k) => base.setParameters(i, j, k);
-
    }
 
    public class prencalliqff__default : DataStoreHelperBase, IDataStoreHelper
