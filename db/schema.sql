@@ -41,6 +41,7 @@ CREATE TABLE [Configur] (
 -- under ParTabla = 'Permisos', ParParamet = 'CampoFiltr', one row per ParIndice with the field's code in
 -- ParValorNu (an attribute's FunAId, or 9990-9998 for the employee's and post's own columns); a value
 -- typed into a field not listed there is always accepted.
+-- pwelteto's own SQL reads FunNacim (field 68, age) and FunCauBaja (186, leaving cause).
 CREATE TABLE [Funciona] (
   [FunId] int NOT NULL PRIMARY KEY,
   [FunFicto] nchar(1),
@@ -51,7 +52,9 @@ CREATE TABLE [Funciona] (
   [GHId] nchar(10),
   [FunApeNom] nvarchar(60) DEFAULT '',
   [FunNom1] nvarchar(30) DEFAULT '',
-  [FunTopeMon] nchar(1) DEFAULT ''
+  [FunTopeMon] nchar(1) DEFAULT '',
+  [FunNacim] datetime,
+  [FunCauBaja] smallint DEFAULT 0
 );
 
 -- The employee's posts, one per FunAL; FunFecBaja empty (1753-01-01) while the post lasts; BSE group
@@ -75,6 +78,18 @@ CREATE TABLE [CargosFu] (
   [FunFecReco] datetime DEFAULT '1753-01-01',
   [AumId] smallint DEFAULT 0,
   PRIMARY KEY ([FunId], [FunAL])
+);
+
+-- The posts' history by month (pwelteto: fields 183-184 join it, 185 reads the latest CHMovFijo up to the
+-- emission month, 127 reads CHSegSalud).
+CREATE TABLE [CargosHi] (
+  [FunId] int NOT NULL,
+  [FunAL] smallint NOT NULL,
+  [CHAnio] smallint NOT NULL,
+  [CHMes] smallint NOT NULL,
+  [CHMovFijo] smallint DEFAULT 0,
+  [CHSegSalud] smallint DEFAULT 0,
+  PRIMARY KEY ([FunId], [FunAL], [CHAnio], [CHMes])
 );
 
 -- Additional employee attributes: type FE/NU/AN/CH, table F (employee) or C (post).

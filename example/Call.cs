@@ -1,7 +1,8 @@
 // The start: the host's part that the web screens played in the larger program.
 // mono PlanCapacitacion.exe <procedure> [argument ...] creates GeneXus.Programs.<procedure>, converts each
 // argument to the type of execute's parameter, calls execute and prints each ref/out parameter, the
-// messages left in GX_msglist and the link given to CallWebObject.
+// messages left in GX_msglist and the link given to CallWebObject. SDTGLOBAL, when set, is the sdtGlobal XML
+// (Base, Permisos) that the web login kept in the session as "global".
 using System;
 using System.Globalization;
 using System.Reflection;
@@ -19,6 +20,8 @@ namespace GeneXus.Programs
             Type type = typeof(Call).Assembly.GetType("GeneXus.Programs." + args[0], false, true);
             if ( type == null ) throw new ArgumentException("no procedure " + args[0]);
             var proc = (GXProcedure)Activator.CreateInstance(type);
+            string global = Environment.GetEnvironmentVariable("SDTGLOBAL");
+            if ( !string.IsNullOrEmpty(global) ) proc.context.GetSession().Set("global", global);
             MethodInfo execute = type.GetMethod("execute");
             ParameterInfo[] pars = execute.GetParameters();
             var values = new object[pars.Length];

@@ -29,13 +29,13 @@ namespace PlanCapacitacion.Tests
          return "req.xml";
       }
 
-      /* Runs pwelteto on a request with the session's database name, as the web screens called it; returns the rewritten request. */
-      SdtSDTWelteTos Emit( string xml, short opcion, out string cancela, out string retMsg, out pwelteto proc )
+      /* Runs pwelteto on a request with the session's database name and permissions, as the web screens called it; returns the rewritten request. */
+      SdtSDTWelteTos Emit( string xml, short opcion, out string cancela, out string retMsg, out pwelteto proc, string permisos = "" )
       {
          string path = Request(xml);
          cancela = "";
          proc = new pwelteto();
-         proc.context.GetSession().Set("global", "<sdtGlobal><Base>PlanCapacitacion</Base></sdtGlobal>");
+         proc.context.GetSession().Set("global", "<sdtGlobal><Base>PlanCapacitacion</Base><Permisos>" + permisos + "</Permisos></sdtGlobal>");
          proc.execute(ref path, ref opcion, ref cancela, out retMsg);
          var sdt = new SdtSDTWelteTos(null);
          sdt.FromXml(File.ReadAllText(Path.Combine(Folder, path)), null, "", "");
@@ -257,6 +257,32 @@ namespace PlanCapacitacion.Tests
          /* Concepts 1-99 from the first of the emission month to the emission date, summed by employee; provisional (@) left out. */
          Assert.Equal(new[] { "1|300|1", "2|70|2" }, Report(9, "701", "<Fecemision>2024-03-15</Fecemision>", out columns, "R").ToArray());
          Assert.Equal(new[] { "NUMERO", "Importe (01/03/2024 - 15/03/2024)", "Id" }, columns.ToArray());
+      }
+
+      [Fact]
+      public void Pwelteto_LeavesOutTheEmployeesTheSessionsPermissionsRefuse( )
+      {
+         Employees();
+         Sql("INSERT INTO Informe (InfId, InfDetRes) VALUES (10, 'D'); INSERT INTO Informe1 (InfId, InfCorCamp, CamId) VALUES (10, 1, 1), (10, 2, 10)");
+         string cancela, retMsg;
+         pwelteto proc;
+         /* The "F" section (position 201) allows place 1 only (field 9994: the employee's LocId). */
+         SdtSDTWelteTos sdt = Emit("<Infid>10</Infid>", 1, out cancela, out retMsg, out proc, new string(' ', 200) + "F 9994=1");
+         List<string> columns;
+         Assert.Equal(new[] { "1|Centro|1", "2|Centro|2" }, Rows(sdt.gxTpr_Nombretabla.Substring(8), out columns).ToArray());
+      }
+
+      [Fact]
+      public void Pwelteto_AgeSeniorityLeavingCauseAndFixedMovementColumns( )
+      {
+         Sql(@"INSERT INTO Campos (CamId, CamDes, CamTabla, CamAtribut) VALUES (1, 'Numero', 'FUNCIONA', 'FUNCIONA.FunId'), (68, 'Edad', 'FUNCIONA', '0'),
+                 (178, 'Antiguedad', 'CARGOSFU', '0'), (186, 'Causal de baja', 'FUNCIONA', '0'), (185, 'Movimiento fijo', 'CARGOSFU', '0');
+               INSERT INTO Funciona (FunId, FunNacim, FunCauBaja) VALUES (1, '1990-06-15', 2);
+               INSERT INTO CargosFu (FunId, FunAL, FunFecIngr) VALUES (1, 1, '2015-07-01');
+               INSERT INTO CargosHi (FunId, FunAL, CHAnio, CHMes, CHMovFijo) VALUES (1, 1, 2025, 1, 1), (1, 1, 2025, 9, 0);");
+         List<string> columns;
+         /* A day before the birthday and before the anniversary of entry; the fixed movement of the latest month up to June. */
+         Assert.Equal(new[] { "1|34|9|Despido|S|1" }, Report(11, "68,178,186,185", "<Fecemision>2025-06-14</Fecemision>", out columns).ToArray());
       }
    }
 }
