@@ -258,7 +258,7 @@ CREATE TABLE [WLiquida] (
 
 -- Clock hours (psincronizamarcashorario, pcalculohoras, pleecronograma, pcalcho1, pfiltraid, paplicafiltrofecha).
 -- Times are hours.minutes (8.30 = 08:30; 0 = no time). Parametr row MARCAS/FCIERRE/0 (ParValorFe): closing date
--- of the marks; paplicafiltrofecha recalculates again only what falls after it.
+-- of the marks; paplicafiltrofecha recalculates only what falls after it.
 -- psincronizamarcashorario names the employee table Funcionario: the same rows.
 CREATE VIEW [Funcionario] AS SELECT [FunId], [GHId], [FunActEgr], [FunNom1] FROM [Funciona];
 

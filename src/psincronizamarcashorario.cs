@@ -68,6 +68,7 @@ namespace GeneXus.Programs {
                                 ref string aP5_TarNroHasta ,
                                 ref string aP6_GHIdDesde )
       {
+         aP7_GHIdHasta = "ZZZZZZZZZZZZZZZ";
          execute(ref aP0_FecDesde, ref aP1_FecHasta, ref aP2_FunIdDesde, ref aP3_FunIdHasta, ref aP4_TarNroDesde, ref aP5_TarNroHasta, ref aP6_GHIdDesde, ref aP7_GHIdHasta);
          return AV28GHIdHasta ;
       }

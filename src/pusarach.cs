@@ -876,14 +876,14 @@ namespace GeneXus.Programs
                                  }
                                  else if ( StringUtil.StrCmp(AV20AcuPeriodo[A2AcuId-1], "A") == 0 )
                                  {
-                                    if ( DateTime.MinValue == AV43IniAguinal )
+                                    if ( ( StringUtil.StrCmp(AV22AguiSN, "S") == 0 ) && ( DateTime.MinValue == AV43IniAguinal ) )
                                     {
                                        AV25cancela = "G";
                                        pr_default.close(6);
                                        cleanup();
                                        return  ;
                                     }
-                                    if ( ( DateTimeUtil.ResetTime(AV50PLFch) >= DateTimeUtil.ResetTime(AV43IniAguinal) ) && ( DateTimeUtil.ResetTime(AV50PLFch) <= DateTimeUtil.ResetTime(AV33FinAguinal) ) )
+                                    if ( ( StringUtil.StrCmp(AV22AguiSN, "S") == 0 ) && ( DateTimeUtil.ResetTime(AV50PLFch) >= DateTimeUtil.ResetTime(AV43IniAguinal) ) && ( DateTimeUtil.ResetTime(AV50PLFch) <= DateTimeUtil.ResetTime(AV33FinAguinal) ) )
                                     {
                                        AV17AcuHist[A2AcuId-1] = (decimal)(AV17AcuHist[A2AcuId-1]+AV19acumular);
                                        AV18AcuHistCC[A2AcuId-1] = AV17AcuHist[A2AcuId-1];

@@ -229,6 +229,7 @@ public class GxFile
 
    public string Source { set { path = Resolve(basePath, value); } get { return path; } }
    public bool Exists( ) { return File.Exists(path); }
+   public void Delete( ) { File.Delete(path); }
    public string ReadAllText( string encoding ) { return File.ReadAllText(path, Enc(encoding)); }
    public void WriteAllText( string text, string encoding ) { Directory.CreateDirectory(Path.GetDirectoryName(path)); File.WriteAllText(path, text, Enc(encoding)); }
    public void AppendAllText( string text, string encoding ) { Directory.CreateDirectory(Path.GetDirectoryName(path)); File.AppendAllText(path, text, Enc(encoding)); }

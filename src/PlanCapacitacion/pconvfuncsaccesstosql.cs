@@ -76,19 +76,20 @@ namespace GeneXus.Programs
 		{
 			AV11comilla = 0 ;
 			AV24SelectUpper = "" ;
+			AV23Select = StringUtil.StringReplace( AV23Select, "\"", "'") ;
 			AV15i = 1 ;
 			while ( AV15i <= StringUtil.Len( AV23Select) )
 			{
 				AV18letra = StringUtil.Substring( AV23Select, AV15i, 1) ;
 				if ( StringUtil.StrCmp(AV18letra, "'") == 0 )
 				{
-					if ( AV11comilla == 1 )
+					if ( AV11comilla != 0 )
 					{
 						AV11comilla = 0 ;
 					}
 					else
 					{
-						AV11comilla = 1 ;
+						AV11comilla = (short)(( AV24SelectUpper.EndsWith( "DATEADD(") || AV24SelectUpper.EndsWith( "DATEDIFF(") ) ? 2 : 1) ;
 					}
 					AV24SelectUpper = AV24SelectUpper + AV18letra ;
 				}
@@ -96,7 +97,8 @@ namespace GeneXus.Programs
 				{
 					if ( AV11comilla == 1 )
 					{
-						AV24SelectUpper = AV24SelectUpper + AV18letra ;
+						/* A literal's commas and parentheses are set apart from the functions' arguments, and given back at the end. */
+						AV24SelectUpper = AV24SelectUpper + StringUtil.StringReplace( StringUtil.StringReplace( StringUtil.StringReplace( AV18letra, ",", "\u0001"), "(", "\u0002"), ")", "\u0003") ;
 					}
 					else
 					{
@@ -106,7 +108,6 @@ namespace GeneXus.Programs
 				AV15i = (short)(AV15i+1) ;
 			}
 			AV13error = "" ;
-			AV24SelectUpper = StringUtil.StringReplace( AV24SelectUpper, "\"", "'") ;
 			AV24SelectUpper = StringUtil.StringReplace( AV24SelectUpper, "SQR(", "SQRT(") ;
 			AV24SelectUpper = StringUtil.StringReplace( AV24SelectUpper, "INT(", "FLOOR(") ;
 			AV24SelectUpper = StringUtil.StringReplace( AV24SelectUpper, "RIGHT$(", "RIGHT(") ;
@@ -368,6 +369,7 @@ namespace GeneXus.Programs
 				AV24SelectUpper = StringUtil.StringReplace( AV24SelectUpper, AV20original, AV19nuevo) ;
 				AV22pos = (short)(StringUtil.StringSearch( AV24SelectUpper, "SWITCH(", 1)) ;
 			}
+			AV24SelectUpper = StringUtil.StringReplace( StringUtil.StringReplace( StringUtil.StringReplace( AV24SelectUpper, "\u0001", ","), "\u0002", "("), "\u0003", ")") ;
 			AV23Select = AV24SelectUpper ;
 			cleanup();
 	   }

@@ -55,7 +55,7 @@ namespace GeneXus.Programs {
          objprencolach.context.SetSubmitInitialConfig(context);
          objprencolach.initialize();
          ThreadPool.QueueUserWorkItem( PropagateCulture(new WaitCallback( executePrivateCatch )),objprencolach);
-         aP1_VecCamDes=this.AV10VecCamDes;
+         aP1_VecCamDes=objprencolach.AV10VecCamDes;
       }
 
       private void executePrivateCatch( object stateInfo )

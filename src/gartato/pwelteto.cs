@@ -104,6 +104,10 @@ namespace GeneXus.Programs
 				}
 				pr_default.close(3);
 				#endregion
+				if ( StringUtil.StrCmp(AV65esta, "N") == 0 )
+				{
+					if (true) break;
+				}
 				pr_default.readNext(2);
 			}
 			pr_default.close(2);
@@ -139,6 +143,10 @@ namespace GeneXus.Programs
 				}
 				pr_default.close(5);
 				#endregion
+				if ( StringUtil.StrCmp(AV65esta, "N") == 0 )
+				{
+					if (true) break;
+				}
 				pr_default.readNext(4);
 			}
 			pr_default.close(4);

@@ -109,16 +109,6 @@ namespace GeneXus.Programs {
 							AV11FecDesde = context.localUtil.CToD( AV13Aux, 2);
 							AV12FecHasta = context.localUtil.CToD( AV13Aux, 2);
 						}
-						GXt_int1 = 0;
-						GXt_int2 = 0;
-						GXt_char3 = "";
-						GXt_char4 = "";
-						GXt_int5 = 0;
-						GXt_int6 = 999;
-						GXt_char7 = "Errores.txt";
-						GXt_char8 = "";
-						GXt_char9 = "";
-						new pcalculohoras(context ).execute( ref  AV11FecDesde, ref  AV12FecHasta, ref  GXt_int1, ref  GXt_int2, ref  GXt_char3, ref  GXt_char4, ref  GXt_int5, ref  GXt_int6, ref  GXt_char7, ref  GXt_char8, ref  GXt_char9) ;
 						/* Execute user subroutine: S111 */
 						S111 ();
 						if ( returnInSub )
@@ -152,6 +142,7 @@ namespace GeneXus.Programs {
 		protected void S111( )
 		{
 			returnInSub = false;
+			AV17EjecutaCalculo = false;
 			GXt_char9 = "MARCAS";
 			GXt_char8 = "FCIERRE";
 			GXt_int6 = 0;

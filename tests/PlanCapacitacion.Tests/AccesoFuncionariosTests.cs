@@ -74,6 +74,8 @@ namespace PlanCapacitacion.Tests
          Assert.Equal(0, Acceso(1, Pos201 + "F 0010=16/03/2021:"));
          Assert.Equal(1, Acceso(1, Pos201 + "F 0011=42"));
          Assert.Equal(0, Acceso(1, Pos201 + "F 0011=99"));
+         // the attributes as a function gives them
+         Assert.Equal("Carné de salud|Turno", string.Join("|", new pcargafunatr().executeUdp("", "").ConvertAll(a => a.gxTpr_Funadescripcion.Trim())));
          Sql("INSERT INTO Funciona (FunId) VALUES (2); INSERT INTO CargosFu (FunId, FunAL, FunFecIngr, FunFecBaja, FunMenJor, FunAdmObr, TraId, FunCarId, FunCatId) VALUES (2, 1, '2000-01-01', '2001-01-01', 'M', 'A', 7, 5, 4)");
          Assert.Equal(0, Acceso(2, Pos201 + "F 9997=5"));
       }

@@ -82,6 +82,14 @@ namespace PlanCapacitacion.Tests
       }
 
       [Fact]
+      public void Pconvfuncsaccesstosql_KeepsTheLiteralsAndTakesTheWeekInterval( )
+      {
+         string sql = "UPDATE #T SET [A]=IIf([S]>1,\"Alto, (sí)\",'b'),[B]=DateAdd('ww',1,[F]),[C]=DateDiff(\"ww\",[F],[G])", error;
+         new pconvfuncsaccesstosql(ctx).execute(ref sql, out error);
+         Assert.Equal("UPDATE #T SET [A]=CASE WHEN [S]>1 THEN 'Alto, (sí)' ELSE 'b' END ,[B]=DATEADD(WW,1,[F]),[C]=DATEDIFF(WW,[F],[G])", sql);
+      }
+
+      [Fact]
       public void Prencalliqff_AddsThePeriodToLiquidationColumnTitles( )
       {
          var global = new SdtsdtGlobal(ctx) { gxTpr_Base = "PlanCapacitacion" };

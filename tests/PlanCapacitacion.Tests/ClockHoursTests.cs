@@ -44,6 +44,17 @@ namespace PlanCapacitacion.Tests
       }
 
       [Fact]
+      public void Psincronizamarcashorario_AsAFunctionTakesTheGroupsFromTheFirstOn( )
+      {
+         Mark("2024-05-11", 9, 13, 0, 0);
+         DateTime desde = new DateTime(2024, 5, 6), hasta = new DateTime(2024, 5, 12);
+         int funDesde = 1, funHasta = 1;
+         string tarDesde = "", tarHasta = "", ghDesde = "";
+         new psincronizamarcashorario().executeUdp(ref desde, ref hasta, ref funDesde, ref funHasta, ref tarDesde, ref tarHasta, ref ghDesde);
+         Assert.Equal("06:0 07:0 08:0 09:0 10:0", Marcas("MarHIng1"));
+      }
+
+      [Fact]
       public void Pcalculohoras_WritesTheHoursAndLogsAnExitBeforeItsEntry( )
       {
          Mark("2024-05-06", 8, 12, 13, 17);
@@ -63,16 +74,17 @@ namespace PlanCapacitacion.Tests
       }
 
       [Fact]
-      public void Paplicafiltrofecha_RecalculatesEachRangeOfTheFilter( )
+      public void Paplicafiltrofecha_RecalculatesOnlyTheRangesAfterTheClosingDate( )
       {
-         Sql("INSERT INTO Parametr (ParTabla, ParParamet, ParIndice, ParValorFe) VALUES ('MARCAS', 'FCIERRE', 0, '2024-05-07')");
+         Sql("INSERT INTO Parametr (ParTabla, ParParamet, ParIndice, ParValorFe) VALUES ('MARCAS', 'FCIERRE', 0, '2024-05-06')");
          Mark("2024-05-06", 8.30m, 12, 13, 17);
          Mark("2024-05-07", 8, 12, 13, 18);
          Mark("2024-05-09", 8, 12, 13, 17);
-         string condicion = "06/05/24:07/05/24";
+         Mark("2024-05-10", 8, 12, 13, 17);
+         string condicion = "07/05/24:09/05/24,06/05/24";
          new paplicafiltrofecha().execute(ref condicion);
-         // the 9th, out of the range, untouched
-         Assert.Equal("06:7.5/30/0 07:8/0/1 09:0/0/0", Marcas("MarHsNorma,MarMinLT,MarHsExtra"));
+         // the 6th, closed, and the 10th, out of the ranges, untouched
+         Assert.Equal("06:0/0/0 07:8/0/1 09:8/0/0 10:0/0/0", Marcas("MarHsNorma,MarMinLT,MarHsExtra"));
       }
 
       SdtsdtCalculoHoras Calcho1( decimal ing1, decimal sal1, decimal ing2, decimal sal2, decimal hIng1, decimal hSal1, decimal hIng2, decimal hSal2, decimal extrasAut, string ghId = "G1" )

@@ -64,6 +64,8 @@ namespace PlanCapacitacion.Tests
          Assert.Equal(4.84m, resultado);
          new pdiastanual().execute(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31), 20, out resultado);
          Assert.Equal(20.00m, resultado);
+         new pdiastanual().execute(new DateTime(2023, 12, 1), new DateTime(2024, 2, 29), 20, out resultado);
+         Assert.Equal(5.00m, resultado);
          new pdiastanual().execute(new DateTime(2024, 6, 10), new DateTime(2024, 3, 15), 20, out resultado);
          Assert.Equal(0m, resultado);
       }

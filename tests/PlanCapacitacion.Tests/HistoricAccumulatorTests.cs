@@ -12,9 +12,9 @@ namespace PlanCapacitacion.Tests
       static readonly DateTime FechaACH = new DateTime(2024, 6, 30);
 
       /* pusarach as pcargaach calls it (after papoimponibles), with the liquidation's line, type and warnings file. */
-      decimal[] Usarach( int funId, DateTime fecReco, short aumId, short wId, string tlId, decimal coti, out decimal[] histCC, out string cancela )
+      decimal[] Usarach( int funId, DateTime fecReco, short aumId, short wId, string tlId, decimal coti, out decimal[] histCC, out string cancela, bool aguinaldo = true )
       {
-         DateTime plfch = FechaACH, ini = new DateTime(2023, 12, 1), fin = new DateTime(2024, 5, 31);
+         DateTime plfch = FechaACH, ini = aguinaldo ? new DateTime(2023, 12, 1) : DateTime.MinValue, fin = new DateTime(2024, 5, 31);
          decimal[] hist = new decimal[99];
          histCC = new decimal[99];
          var montep = new decimal[99][];
@@ -22,7 +22,7 @@ namespace PlanCapacitacion.Tests
          var irnr = new decimal[99][];
          for ( int i = 0; i < 99; i++ ) { montep[i] = new decimal[2]; irpf[i] = new decimal[2]; irnr[i] = new decimal[2]; }
          new papoimponibles().execute(ref montep, ref irpf, ref irnr);
-         string agui = "S", movCC = "", funCC = "", movRef = "", funRef = "", ope = "", avisos = Path.Combine(Folder, "avisos.txt");
+         string agui = aguinaldo ? "S" : "N", movCC = "", funCC = "", movRef = "", funRef = "", ope = "", avisos = Path.Combine(Folder, "avisos.txt");
          short movCar = 0, funCar = 0, hal = 0;
          string adelanto = "";
          cancela = "";
@@ -118,6 +118,23 @@ namespace PlanCapacitacion.Tests
          // History: 4 (type V does not count quantities). Lines before line 5: 8, -3 (negative amount),
          // -2 (no amount, deducting concept type), 7.30 in hours.minutes = 7.5.
          Assert.Equal(4m + 8m - 3m - 2m + 7.5m, hist[4]);
+      }
+
+      [Fact]
+      public void Pusarach_LeavesOutTheBonusPeriodWhenNotAskedFor( )
+      {
+         Sql(@"INSERT INTO AcumHL VALUES ('H', 2, 'Aguinaldo', 'I', 'A', 0, 0, '', '', 'N');
+               INSERT INTO TipLiqui VALUES ('M', 'N', 0);
+               INSERT INTO Concept (ConId, ConClase, ConMonExt, ConPorGra, ConAcuHis, AporId) VALUES (30, '', 'N', 0, 'S', 0);
+               INSERT INTO Concept1 VALUES (30, 'H', 2, 'S', 0);
+               INSERT INTO Historia (FunId, HPLFch, HCorLiq, HCorLin, TLId, HConId, HMovImp) VALUES (1, '2024-01-31', 1, 1, 'M', 30, 400);
+               INSERT INTO WLiquida (WId, WPrioridad, WConId, WConTipo, WImp, WConAcuHis, WTLId) VALUES (1, 1, 30, 1, 1000, 'S', 'M');");
+         decimal[] histCC;
+         string cancela;
+         decimal[] hist = Usarach(1, new DateTime(2015, 3, 1), 1, 0, "M", 0, out histCC, out cancela, false);
+         // Neither the history nor the current liquidation's line, and no period of the bonus needed.
+         Assert.Equal("", cancela);
+         Assert.Equal(0m, hist[1]);
       }
 
       [Fact]

@@ -110,6 +110,38 @@ namespace PlanCapacitacion.Tests
          Assert.Equal(new[] { "Numero;Nombre;Local;Horas;*", "2;\"Luis\";\"Centro\";6;\"\"", "1;\"Ana\";\"Centro\";8;\"\"", "1;\"Ana\";\"Centro\";14;\"*\"",
                               "3;\"Eva\";\"Norte\";4;\"\"", "3;\"Eva\";\"Norte\";4;\"*\"", "1;\"Ana\";\"Centro\";18;\"**\"" },
                       File.ReadAllLines(sdt.gxTpr_Archivocsv.Replace('\\', '/'), System.Text.Encoding.GetEncoding(1252)));
+         /* The script that ran bcp, with the connection's user and password, is gone. */
+         Assert.Empty(Directory.GetFiles(Path.Combine(Folder, "PublicTempStorage"), "GenInfCSV*"));
+      }
+
+      [Fact]
+      public void Pexpinformecsv_ExportsATableWhoseNameHasABlank( )
+      {
+         Sql("INSERT INTO Campos (CamId, CamDes, CamTipo) VALUES (2, 'Nombre', 'C')");
+         Sql("CREATE TABLE [Mi informe] (Nombre TEXT); INSERT INTO [Mi informe] VALUES ('Ana')", "tempdb");
+         string path = Request("<Nombretabla>tempdb..Mi informe</Nombretabla><Campos><CamposItem><Camid>2</Camid><Camdes>Nombre</Camdes></CamposItem></Campos>"), cancela;
+         new pexpinformecsv().execute(path, out cancela);
+         var sdt = new SdtSDTWelteTos(null);
+         sdt.FromXml(File.ReadAllText(Path.Combine(Folder, path)), null, "", "");
+         Assert.Equal(new[] { "Nombre", "\"Ana\"" }, File.ReadAllLines(sdt.gxTpr_Archivocsv.Replace('\\', '/'), System.Text.Encoding.GetEncoding(1252)));
+      }
+
+      [Fact]
+      public void Pwelteto_RefusesAClassificationOrFilterFieldThatIsNotAmongTheData( )
+      {
+         Employees();
+         Sql(@"INSERT INTO Informe (InfId, InfDetRes) VALUES (7, 'D'), (8, 'D');
+               INSERT INTO Informe1 (InfId, InfCorCamp, CamId) VALUES (7, 1, 1), (7, 2, 144), (8, 1, 1), (8, 2, 144);
+               INSERT INTO Informe2 (InfId, InfCorClas, CamId) VALUES (7, 1, 143), (7, 2, 144);
+               INSERT INTO Informe3 (InfId, InfCorFilt, CamId, InfCondici) VALUES (8, 1, 143, '1:10'), (8, 2, 144, '1:10');");
+         string cancela, retMsg;
+         pwelteto proc;
+         /* The leave-day field 143 comes before 144, which is among the data. */
+         Emit("<Infid>7</Infid>", 1, out cancela, out retMsg, out proc);
+         Assert.Equal("No puede haber campos de días de licencia, acumuladores históricos o campos calculados en la clasificación que no estén incluidos en los datos", retMsg);
+         Emit("<Infid>8</Infid>", 1, out cancela, out retMsg, out proc);
+         Assert.Equal("No puede haber campos de días de licencia, acumuladores históricos o campos calculados en los filtros que no estén incluidos en los datos", retMsg);
+         Assert.Equal("S", cancela);
       }
 
       [Fact]

@@ -228,10 +228,11 @@ namespace GeneXus.Programs
 					AV10valor = AV11valor1;
 					S121() ;
 					if (returnInSub) return;
-					AV9where = AV9where + AV21or + StringUtil.Trim( AV13campo) + " >= " + StringUtil.Trim( AV10valor);
+					AV11valor1 = AV10valor;
 					AV10valor = AV16valor2;
 					S121() ;
 					if (returnInSub) return;
+					AV9where = AV9where + AV21or + StringUtil.Trim( AV13campo) + " >= " + StringUtil.Trim( AV11valor1);
 					AV9where = AV9where + " and " + StringUtil.Trim( AV13campo) + " <= " + StringUtil.Trim( AV10valor);
 				}
 				else

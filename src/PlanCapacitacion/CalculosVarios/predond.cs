@@ -59,11 +59,11 @@ namespace GeneXus.Programs {
          objpredond.AV9importeRed = aP3_importeRed;
          objpredond.context.SetSubmitInitialConfig(context);
          objpredond.initialize();
+         aP0_importe=objpredond.AV8importe;
+         aP1_base=objpredond.AV10base;
+         aP2_redondeo=objpredond.AV11redondeo;
+         aP3_importeRed=objpredond.AV9importeRed;
          System.Threading.ThreadPool.QueueUserWorkItem(GXProcedure.PropagateCulture(new System.Threading.WaitCallback( executePrivateCatch )), objpredond);
-         aP0_importe=this.AV8importe;
-         aP1_base=this.AV10base;
-         aP2_redondeo=this.AV11redondeo;
-         aP3_importeRed=this.AV9importeRed;
       }
 
       private void executePrivateCatch( object stateInfo )

@@ -48,6 +48,7 @@ namespace GeneXus.Programs {
       public GXBaseCollection<SdtSDTFunAtributos_SDTFunAtributosItem> executeUdp(  string aP0_FunATipo ,
                                                                                    string aP1_FunATabla )
       {
+         aP2_SDTFunAtributos = new GXBaseCollection<SdtSDTFunAtributos_SDTFunAtributosItem>( context, "SDTFunAtributosItem", "GenteAGv2");
          execute(aP0_FunATipo, aP1_FunATabla, ref aP2_SDTFunAtributos);
          return AV10SDTFunAtributos ;
       }

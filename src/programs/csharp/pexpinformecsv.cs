@@ -129,7 +129,7 @@ namespace GeneXus.Programs {
          new pdecryp64(context ).execute( AV28SDT_Datos_Conexion.gxTpr_Usuariobd, out  GXt_char2) ;
          GXt_char1 = AV18SQL;
          new pdecryp64(context ).execute( AV28SDT_Datos_Conexion.gxTpr_Contraseniabd, out  GXt_char1) ;
-         AV18SQL = AV18SQL+" FROM "+IdentificadorBcp( AV14SDTWelteTos.gxTpr_Nombretabla)+"\" queryout \""+AV9Archivo2Path+"\" -c -C RAW -t; -S"+AV28SDT_Datos_Conexion.gxTpr_Servidor+" -U"+GXt_char2+" -P"+GXt_char1;
+         AV18SQL = AV18SQL+" FROM ["+StringUtil.StringReplace( IdentificadorBcp( AV14SDTWelteTos.gxTpr_Nombretabla), "..", "]..[")+"]\" queryout \""+AV9Archivo2Path+"\" -c -C RAW -t; -S"+AV28SDT_Datos_Conexion.gxTpr_Servidor+" -U"+GXt_char2+" -P"+GXt_char1;
          GXt_char1 = AV10archivoCMDPath;
          new creaarchivotmppath(context ).execute(  "GenInfCSV", "cmd", out  GXt_char1) ;
          AV10archivoCMDPath = GXt_char1;
@@ -138,6 +138,8 @@ namespace GeneXus.Programs {
          AV11File.WriteAllText(AV12Linea,"IBM850");
          AV10archivoCMDPath = "\""+AV10archivoCMDPath+"\"";
          AV13retN = (short)(GXUtil.Shell(AV10archivoCMDPath, 1, 0));
+         AV11File.Source = GXt_char1;
+         AV11File.Delete();
          new pdroptable(context ).execute(  AV14SDTWelteTos.gxTpr_Nombretabla) ;
          AV11File.Source = AV19ArchivoCSV;
          if ( ! AV11File.Exists() )
