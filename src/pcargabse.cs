@@ -13,8 +13,8 @@ namespace GeneXus.Programs {
 	{
 		public pcargabse( )
 		{
-			context = (IGxContext)new GxContext( );
-			Data.NTier.DataStoreUtil.LoadDataStores( context);
+			context = new GxContext( );
+			DataStoreUtil.LoadDataStores( context);
 			dsTELLAVIO_MASTER = context.GetDataStore("TELLAVIO_MASTER");
 			dsMaster = context.GetDataStore("Master");
 			dsDefault = context.GetDataStore("Default");

@@ -30,9 +30,9 @@ namespace GeneXus.Programs {
       {
          context = new GxContext( );
          DataStoreUtil.LoadDataStores( context);
-         dsTELLAVIO_MASTER = (IGxDataStore)(context.GetDataStore("TELLAVIO_MASTER"));
-         dsMaster = (IGxDataStore)(context.GetDataStore("Master"));
-         dsDefault = (IGxDataStore)(context.GetDataStore("Default"));
+         dsTELLAVIO_MASTER = context.GetDataStore("TELLAVIO_MASTER");
+         dsMaster = context.GetDataStore("Master");
+         dsDefault = context.GetDataStore("Default");
          IsMain = true;
          context.SetDefaultTheme("FennovanCarmine");
       }
@@ -41,9 +41,9 @@ namespace GeneXus.Programs {
       {
          this.context = context;
          IsMain = false;
-         dsTELLAVIO_MASTER = (IGxDataStore)(context.GetDataStore("TELLAVIO_MASTER"));
-         dsMaster = (IGxDataStore)(context.GetDataStore("Master"));
-         dsDefault = (IGxDataStore)(context.GetDataStore("Default"));
+         dsTELLAVIO_MASTER = context.GetDataStore("TELLAVIO_MASTER");
+         dsMaster = context.GetDataStore("Master");
+         dsDefault = context.GetDataStore("Default");
       }
 
       public void execute( ref decimal aP0_CfRedLicen )

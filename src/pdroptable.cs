@@ -65,7 +65,7 @@ namespace GeneXus.Programs {
       private void executePrivate( )
       {
          cmdBuffer=" DROP TABLE "+QuoteTableName( AV8Tabla);
-         RGZ = new GeneXus.Data.ADO.GxCommand(dsDefault.Db, cmdBuffer, dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+         RGZ = new GeneXus.Data.ADO.GxCommand(dsDefault.Db, cmdBuffer, dsDefault, 0, true, false, null);
          RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
          RGZ.ExecuteStmt();
          RGZ.Drop();

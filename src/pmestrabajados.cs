@@ -9,7 +9,7 @@ namespace GeneXus.Programs {
 	{
 		public pmestrabajados( )
 		{
-			context = (IGxContext)new GxContext( );
+			context = new GxContext( );
 			Data.NTier.DataStoreUtil.LoadDataStores( context);
 			IsMain = true;
 			context.SetDefaultTheme("FennovanCarmine");

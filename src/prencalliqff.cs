@@ -116,7 +116,7 @@ namespace GeneXus.Programs {
                   new vgrabatxt(context ).execute(  AV12Log,  AV29Sql) ;
                   new vgrabatxt(context ).execute(  AV12Log,  "") ;
                   cmdBuffer=" "+AV29Sql;
-                  RGZ = new GeneXus.Data.ADO.GxCommand(dsDefault.Db, cmdBuffer, dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+                  RGZ = new GeneXus.Data.ADO.GxCommand(dsDefault.Db, cmdBuffer, dsDefault, 0, true, false, null);
                   RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                   RGZ.ExecuteStmt();
                   RGZ.Drop();

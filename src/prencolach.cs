@@ -87,7 +87,7 @@ namespace GeneXus.Programs {
                AV8Sql = AV8Sql + "EXEC sp_rename '" + SqlLiteral( StringUtil.Trim( AV9Tabla)) + ".[" + SqlLiteral( StringUtil.Trim( AV10VecCamDes[AV12x-1])) + "]', '" + SqlLiteral( StringUtil.Trim( AV14AcuDesc)) + "', 'COLUMN'";
                AV8Sql = AV8Sql + "USE " + StringUtil.Trim( AV15Base);
                cmdBuffer=" "+AV8Sql;
-               RGZ = new GeneXus.Data.ADO.GxCommand(dsDefault.Db, cmdBuffer, dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+               RGZ = new GeneXus.Data.ADO.GxCommand(dsDefault.Db, cmdBuffer, dsDefault, 0, true, false, null);
                RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                RGZ.ExecuteStmt();
                RGZ.Drop();
@@ -105,7 +105,7 @@ namespace GeneXus.Programs {
                   AV8Sql = AV8Sql + "EXEC sp_rename '" + SqlLiteral( StringUtil.Trim( AV9Tabla)) + ".[" + SqlLiteral( StringUtil.Trim( AV10VecCamDes[AV12x-1])) + "]', '" + SqlLiteral( StringUtil.Trim( AV14AcuDesc)) + "', 'COLUMN'";
                   AV8Sql = AV8Sql + "USE " + StringUtil.Trim( AV15Base);
                   cmdBuffer=" "+AV8Sql;
-                  RGZ = new GeneXus.Data.ADO.GxCommand(dsDefault.Db, cmdBuffer, dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+                  RGZ = new GeneXus.Data.ADO.GxCommand(dsDefault.Db, cmdBuffer, dsDefault, 0, true, false, null);
                   RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                   RGZ.ExecuteStmt();
                   RGZ.Drop();

@@ -2427,7 +2427,7 @@ namespace GeneXus.Programs
 				AV101i = (int)(AV101i+1);
 			}
 			AV8file.Source = AV18SDTWelteTosPath;
-			AV8file.WriteAllText((String)(((GxUserType)AV137SDTWelteTos).ToXml(false, true, "", "")), "");
+			AV8file.WriteAllText(AV137SDTWelteTos.ToXml(false, true, "", ""), "");
 			if ( AV128opcion == 1 )
 			{
 				if ( String.IsNullOrEmpty(StringUtil.RTrim( context.GetCookie( "GX_SESSION_ID"))) )

@@ -178,7 +178,7 @@ namespace GeneXus.Programs
 						{
 							AV72filtro = AV72filtro + AV33CamDes + " Conteniendo(" + AV109InfCondici + "); ";
 						}
-						AV44cantFiltro = (short)(AV44cantFiltro+1);
+						AV44cantFiltro = (int)(AV44cantFiltro+1);
 						if ( ( StringUtil.StrCmp(AV113InfDetRes, "R") == 0 ) && ( StringUtil.StrCmp(A112CamSumar, "S") == 0 ) )
 						{
 							if ( ! String.IsNullOrEmpty(StringUtil.RTrim( AV163where1)) )
@@ -264,7 +264,7 @@ namespace GeneXus.Programs
 							{
 								AV72filtro = AV72filtro + AV33CamDes + " Conteniendo(" + AV109InfCondici + "); ";
 							}
-							AV44cantFiltro = (short)(AV44cantFiltro+1);
+							AV44cantFiltro = (int)(AV44cantFiltro+1);
 							if ( ! String.IsNullOrEmpty(StringUtil.RTrim( AV167whereCalculados)) )
 							{
 								AV167whereCalculados = AV167whereCalculados + " and ";
@@ -298,7 +298,7 @@ namespace GeneXus.Programs
 							{
 								AV72filtro = AV72filtro + AV33CamDes + " Conteniendo(" + AV109InfCondici + "); ";
 							}
-							AV44cantFiltro = (short)(AV44cantFiltro+1);
+							AV44cantFiltro = (int)(AV44cantFiltro+1);
 							if ( ! String.IsNullOrEmpty(StringUtil.RTrim( AV163where1)) )
 							{
 								if ( ! String.IsNullOrEmpty(StringUtil.RTrim( AV81having)) )
@@ -362,7 +362,7 @@ namespace GeneXus.Programs
 			{
 				AV67FecEmision = AV137SDTWelteTos.gxTpr_Fecemision;
 				AV72filtro = AV72filtro + "Fecha de emisión " + context.localUtil.DToC( AV67FecEmision, 2, "/") + "; ";
-				AV44cantFiltro = (short)(AV44cantFiltro+1);
+				AV44cantFiltro = (int)(AV44cantFiltro+1);
 				AV135PidioFechaEmision = "S";
 			}
 		}
