@@ -343,9 +343,9 @@ namespace GeneXus.Programs {
       public ICursor[] getCursors( )
       {
          cursorDefinitions();
-         Cursor[] cursors = new Cursor[1];
-         cursors[0] = new ForEachCursor(def[0]);
-         return cursors ;
+         return new Cursor[] {
+          new ForEachCursor(def[0])
+         };
       }
 
       private void cursorDefinitions( )

@@ -138,7 +138,6 @@ namespace GeneXus.Programs {
          AV11File.WriteAllText(AV12Linea,"IBM850");
          AV10archivoCMDPath = "\""+AV10archivoCMDPath+"\"";
          AV13retN = (short)(GXUtil.Shell(AV10archivoCMDPath, 1, 0));
-         AV11File.Source = GXt_char1;
          AV11File.Delete();
          new pdroptable(context ).execute(  AV14SDTWelteTos.gxTpr_Nombretabla) ;
          AV11File.Source = AV19ArchivoCSV;
