@@ -212,19 +212,4 @@ namespace GeneXus.Programs {
       private bool[] P00152_n1118ApoConClas ;
    }
 
-   public partial class papoimponibles__default : DataStoreHelperBase, IDataStoreHelper
-   {
-      void IDataStoreHelper.setParameters( int cursor ,
-                                           IFieldSetter stmt ,
-                                           Object[] parms )
-      {
-         base.setParameters(cursor, stmt, parms);
-      }
-
-      public papoimponibles__default( ) : base()
-      {
-      }
-
-   }
-
 }

@@ -9,7 +9,7 @@ using System;
 using System.Data.SqlTypes;
 
 namespace GeneXus.Programs {
-   public partial class papoimponibles__default : DataStoreHelperBase, IDataStoreHelper
+   public class papoimponibles__default : DataStoreHelperBase, IDataStoreHelper
    {
       public ICursor[] getCursors( )
       {

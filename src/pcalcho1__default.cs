@@ -42,17 +42,6 @@ namespace GeneXus.Programs {
          }
       }
 
-      void IDataStoreHelper.setParameters( int cursor ,
-                                           IFieldSetter stmt ,
-                                           Object[] parms )
-      {
-         base.setParameters(cursor, stmt, parms);
-      }
-
-      public pcalcho1__default( ) : base()
-      {
-      }
-
    }
 
 }

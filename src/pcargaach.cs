@@ -347,7 +347,6 @@ namespace GeneXus.Programs
 			return "TELLAVIO_MASTER";
 		}
 
-		void IDataStoreHelper.setParameters(int i, IFieldSetter j, object[] k) => base.setParameters(i,j,k);
 	}
 
 	public class pcargaach__master : DataStoreHelperBase, IDataStoreHelper
@@ -380,7 +379,6 @@ namespace GeneXus.Programs
 			return "MASTER";
 		}
 
-		void IDataStoreHelper.setParameters(int i, IFieldSetter j, object[] k) => base.setParameters(i,j,k);
 	}
 
 }

@@ -342,11 +342,6 @@ namespace GeneXus.Programs {
          }
       }
 
-      public pcargafunatr__default( )
-        : base()
-      {
-      }
-
    }
 
 }

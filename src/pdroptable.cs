@@ -219,8 +219,6 @@ namespace GeneXus.Programs {
          return "TELLAVIO_MASTER";
       }
 
-      void IDataStoreHelper.setParameters(int i, IFieldSetter j, Object[] k) => base.setParameters(i, j, k);
-
    }
 
    public class pdroptable__master : DataStoreHelperBase, IDataStoreHelper
@@ -258,8 +256,6 @@ namespace GeneXus.Programs {
          return "MASTER";
       }
 
-      void IDataStoreHelper.setParameters(int i, IFieldSetter j, Object[] k) => base.setParameters(i, j, k);
-
    }
 
    public class pdroptable__default : DataStoreHelperBase, IDataStoreHelper
@@ -291,8 +287,6 @@ namespace GeneXus.Programs {
             break;
          }
       }
-
-      void IDataStoreHelper.setParameters(int i, IFieldSetter j, Object[] k) => base.setParameters(i, j, k);
 
    }
 

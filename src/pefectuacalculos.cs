@@ -282,17 +282,6 @@ namespace GeneXus.Programs {
          return "TELLAVIO_MASTER";
       }
 
-      void IDataStoreHelper.setParameters( int cursor ,
-                                           IFieldSetter stmt ,
-                                           Object[] parms )
-      {
-         base.setParameters(cursor, stmt, parms);
-      }
-
-      public pefectuacalculos__tellavio_master( ) : base()
-      {
-      }
-
    }
 
    public class pefectuacalculos__master : DataStoreHelperBase, IDataStoreHelper
@@ -322,17 +311,6 @@ namespace GeneXus.Programs {
       public override string getDataStoreName( )
       {
          return "MASTER";
-      }
-
-      void IDataStoreHelper.setParameters( int cursor ,
-                                           IFieldSetter stmt ,
-                                           Object[] parms )
-      {
-         base.setParameters(cursor, stmt, parms);
-      }
-
-      public pefectuacalculos__master( ) : base()
-      {
       }
 
    }
@@ -376,17 +354,6 @@ namespace GeneXus.Programs {
                   ((string[]) buf[4])[0] = rslt.getString(5, 30) ;
                   return;
          }
-      }
-
-      void IDataStoreHelper.setParameters( int cursor ,
-                                           IFieldSetter stmt ,
-                                           Object[] parms )
-      {
-         base.setParameters(cursor, stmt, parms);
-      }
-
-      public pefectuacalculos__default( ) : base()
-      {
       }
 
    }

@@ -308,12 +308,6 @@ namespace GeneXus.Programs {
          }
       }
 
-      void IDataStoreHelper.setParameters( int cursorId ,
-                                           IFieldSetter stmt ,
-                                           Object [] parms )
-      {
-         base.setParameters(cursorId, stmt, parms);
-      }
    }
 
 }

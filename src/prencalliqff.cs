@@ -233,8 +233,6 @@ namespace GeneXus.Programs {
          }
       }
 
-      void IDataStoreHelper.setParameters(int i, IFieldSetter j, Object[] k) => base.setParameters(i, j, k);
-
    }
 
 }

@@ -217,8 +217,6 @@ namespace GeneXus.Programs {
          return "TELLAVIO_MASTER";
       }
 
-      void IDataStoreHelper.setParameters(int i, IFieldSetter j, Object[] k) => base.setParameters(i, j, k);
-
    }
 
    public class prencolach__master : DataStoreHelperBase, IDataStoreHelper
@@ -256,8 +254,6 @@ namespace GeneXus.Programs {
          return "MASTER";
       }
 
-      void IDataStoreHelper.setParameters(int i, IFieldSetter j, Object[] k) => base.setParameters(i, j, k);
-
    }
 
    public class prencolach__default : DataStoreHelperBase, IDataStoreHelper
@@ -289,8 +285,6 @@ namespace GeneXus.Programs {
             break;
          }
       }
-
-      void IDataStoreHelper.setParameters(int i, IFieldSetter j, Object[] k) => base.setParameters(i, j, k);
 
    }
 

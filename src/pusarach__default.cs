@@ -324,7 +324,6 @@ namespace GeneXus.Programs
             }
         }
 
-        void IDataStoreHelper.setParameters(int i, IFieldSetter j, object[] k) => base.setParameters(i,j,k);
     }
 
 }

@@ -29,15 +29,6 @@ namespace GeneXus.Programs {
 	   {
 		  return "TELLAVIO_MASTER";
 	   }
-	   public pwelteto__tellavio_master( )
-	   {
-	   }
-	   void GeneXus.Data.NTier.IDataStoreHelper.setParameters( int i ,
-															GeneXus.Data.NTier.IFieldSetter j ,
-															Object[] k )
-	   {
-		  base.setParameters( i, j, k);
-	   }
 	   
 	}
 	public class pwelteto__master : GeneXus.Data.NTier.DataStoreHelperBase, GeneXus.Data.NTier.IDataStoreHelper
@@ -64,15 +55,6 @@ namespace GeneXus.Programs {
 	   public  override string getDataStoreName()
 	   {
 		  return "MASTER";
-	   }
-	   public pwelteto__master( )
-	   {
-	   }
-	   void GeneXus.Data.NTier.IDataStoreHelper.setParameters( int i ,
-															GeneXus.Data.NTier.IFieldSetter j ,
-															Object[] k )
-	   {
-		  base.setParameters( i, j, k);
 	   }
 	   
 	}
