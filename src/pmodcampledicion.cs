@@ -10,7 +10,7 @@ using GeneXus.Data.NTier;
 namespace GeneXus.Programs {
 	/// <summary>
 	/// Stored Procedure: pmodcampledicion. Called by pwelteto before it reads the fields' edit pictures
-	/// (Campos.CamPLEdici); the repository holds no rule for changing them, so it leaves them as they are.
+	/// (Campos.CamPLEdici); it leaves them as they are.
 	/// </summary>
 	public class pmodcampledicion : GXProcedure
 	{

@@ -8,8 +8,8 @@ using GeneXus.Procedure;
 using GeneXus.Utils;
 namespace GeneXus.Programs {
    /// <summary>
-   /// Stored Procedure: pmodtipocolumna. After the extraction, gives the result table's columns that later
-   /// steps fill the type of what they write: the totals' mark [*] (CamId 99) and the placeholders of the
+   /// Stored Procedure: pmodtipocolumna. After the extraction, sets the type of the result table's columns
+   /// that later procedures fill: varchar(50) for the totals' mark [*] (CamId 99), decimal(15,4) for the
    /// leave days (143-152), historical accumulators (400-499, 901-998) and BSE/BPS rates (622, 623, 644-646).
    /// </summary>
    public class pmodtipocolumna : GXProcedure

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace PlanCapacitacion.Tests
 {
-   public class FirstJobsTests : Db
+   public class SmallHelpersTests : Db
    {
       [Fact]
       public void Pesferiado_TellsAHolidayOfTheCalendar( )
